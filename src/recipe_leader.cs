@@ -1,4 +1,3 @@
-using Gpm.Ui;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

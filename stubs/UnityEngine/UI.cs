@@ -1,0 +1,69 @@
+// Stands in for Unity's UI (UnityEngine.UI) and events (UnityEngine.Events): the components hold
+// their values and fire their events; nothing is drawn.
+using System.Collections.Generic;
+
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction();
+    public delegate void UnityAction<T0>(T0 arg0);
+
+    public class UnityEvent
+    {
+        readonly List<UnityAction> calls = new List<UnityAction>();
+        public void AddListener(UnityAction call) => calls.Add(call);
+        public void Invoke() { foreach (UnityAction call in calls.ToArray()) call(); }
+    }
+
+    public class UnityEvent<T0>
+    {
+        readonly List<UnityAction<T0>> calls = new List<UnityAction<T0>>();
+        public void AddListener(UnityAction<T0> call) => calls.Add(call);
+        public void Invoke(T0 arg) { foreach (UnityAction<T0> call in calls.ToArray()) call(arg); }
+    }
+}
+
+namespace UnityEngine.UI
+{
+    using UnityEngine.Events;
+
+    public class Graphic : Behaviour
+    {
+        public Color color { get; set; } = Color.white;
+    }
+
+    public sealed class Text : Graphic
+    {
+        public string text { get; set; } = "";
+        public int fontSize { get; set; } = 14;
+    }
+
+    public sealed class Image : Graphic
+    {
+        public Sprite sprite { get; set; }
+    }
+
+    public sealed class Slider : Behaviour
+    {
+        float current, min, max = 1;
+        public float minValue { get => min; set { min = value; this.value = current; } }
+        public float maxValue { get => max; set { max = value; this.value = current; } }
+        /// <summary>Kept within minValue and maxValue.</summary>
+        public float value { get => current; set => current = System.Math.Clamp(value, min, System.Math.Max(min, max)); }
+    }
+
+    public sealed class Scrollbar : Behaviour
+    {
+        public float value { get; set; }
+    }
+
+    public sealed class Button : Behaviour
+    {
+        public UnityEvent onClick { get; } = new UnityEvent();
+    }
+
+    public sealed class InputField : Behaviour
+    {
+        public string text { get; set; } = "";
+        public UnityEvent<string> onValueChanged { get; } = new UnityEvent<string>();
+    }
+}
