@@ -493,13 +493,13 @@ public partial class recipe_leader : MonoBehaviour
         powers.Add("体力", 1);
         powers.Add("魔力量", 10);
         powers.Add("攻撃力", 8);
-        powers.Add("", 9999);
+        powers.Add("守備力", 9999);
         powers.Add("俊敏力", 0);
         powers.Add("回避率", 0);
         powers.Add("命中率", 96);
         powers.Add("知力", 0);
         powers.Add("神聖力", 0);
-        powers.Add("", 9999);
+        powers.Add("魔法抵抗", 9999);
         powers.Add("運", 0);
         powers.Add("属性", 0); //属性 0:無 1:火 2:水 3:雷 4:土 5:風 6:氷 7:機械 8:光 9:闇
         powers.Add("大きさ", 1); //機体サイズ 1大 2中 3小

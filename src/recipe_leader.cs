@@ -28,10 +28,10 @@ public partial class recipe_leader : MonoBehaviour
     /// <summary>
     /// Each inner list holds the material names for one monster recipe.
     /// </summary>
-    public List<List<string>> recipe_material;
+    public List<List<string>> recipe_material = new List<List<string>>();
     public List<string> recipe_finish;
 
-    public List<List<string>> item_recipe_material;
+    public List<List<string>> item_recipe_material = new List<List<string>>();
     public List<string> item_recipe_finish;
 
     public List<string> real;
@@ -59,7 +59,7 @@ public partial class recipe_leader : MonoBehaviour
     /// <summary>
     /// Hashtable holds untyped keys and values, so reads need a cast.
     /// </summary>
-    Hashtable special_box;
+    Hashtable special_box = new Hashtable();
     GameObject skill_view;
     GameObject skill_detail_view;
     GameObject special_view;

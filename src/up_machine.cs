@@ -6,7 +6,7 @@ using UnityEngine.SceneManagement;
 public class up_machine : MonoBehaviour
 {
    /// <summary>
-   /// Registers the twelve stat power-up recipes on the recipe_leader on this same object; without
+   /// Registers the thirteen stat power-up recipes on the recipe_leader on this same object; without
    /// that component the Add_powerups calls throw.
    /// </summary>
    public void up_pro()
@@ -106,6 +106,13 @@ public class up_machine : MonoBehaviour
          {"materials", new List<string> {"金", 1.ToString()}},
          {"change", new Hashtable {{ "知力", 2}} },
          {"text", "知力+2" },
+         {"other", new Hashtable { { "condition", "none" }, {"max", 5f }, { "variation", "" }, {"value", 1} } }
+      });
+      recipe.Add_powerups("gold_mr", new Hashtable
+      {   
+         {"materials", new List<string> {"金", 1.ToString()}},
+         {"change", new Hashtable {{ "魔法抵抗", 2}} },
+         {"text", "魔法抵抗+2" },
          {"other", new Hashtable { { "condition", "none" }, {"max", 5f }, { "variation", "" }, {"value", 1} } }
       });
    }

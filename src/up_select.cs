@@ -117,7 +117,7 @@ public class up_select : MonoBehaviour
 					sets+=string.Format("{0}/{1})",so_much,monster_data.mycards_count[monster_data.mycards.IndexOf(cards_Data.name.IndexOf(((List<string>)(monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[number][i])]["materials"]))[j]))]);
                 }
                 sets+=string.Format(" => {0} (回数:{1}/{2})",monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[number][i])]["text"],monster_data.mon_PU_count[number][i],((Hashtable)(monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[number][i])]["other"]))["max"]);
-                pow_to_go.GetComponentInChildren<Text>().text=sets;
+                pow_to_go.GetComponentInChildren<Text>(true).text=sets;
                 pow_to_go.GetComponent<up_send>().number=number;
                 pow_to_go.GetComponent<up_send>().key=monster_data.mon_powerup[number][i];
                 // Each shown row sits 20 units below the previous one.

@@ -144,13 +144,14 @@ namespace UnityEngine
         }
 
         /// <summary>An exception in a callback is printed as Unity's console prints it; the frame goes on.</summary>
-        static void Guard(Action action)
+        public static void Guard(Action action)
         {
             try { action(); }
             catch (Exception e)
             {
                 while (e is TargetInvocationException && e.InnerException != null) e = e.InnerException;
-                Console.WriteLine($"{e.GetType().Name}: {e.Message}\n{e.StackTrace}");
+                var frames = e.StackTrace?.Split('\n').Where(l => !l.TrimStart().StartsWith("at System.")) ?? Enumerable.Empty<string>();
+                Console.WriteLine($"{e.GetType().Name}: {e.Message}\n{string.Join("\n", frames)}");
             }
         }
 
@@ -271,7 +272,7 @@ namespace UnityEngine
     {
         static IEnumerable<FieldInfo> Fields(Type t)
         {
-            for (; t != null && t != typeof(MonoBehaviour) && t != typeof(object); t = t.BaseType)
+            for (; t != null && t != typeof(Object) && t != typeof(object); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute)))
                         yield return f;
@@ -304,6 +305,7 @@ namespace UnityEngine
                 object v = f.GetValue(from);
                 Type e = Element(f.FieldType);
                 if (Simple(f.FieldType)) f.SetValue(to, Remap(v));
+                else if (v is Events.UnityEvent ev) f.SetValue(to, ev.Clone(Remap));
                 else if (e != null && Simple(e) && v != null)
                 {
                     var items = ((IEnumerable)v).Cast<object>().Select(Remap).ToList();

@@ -12,6 +12,15 @@ namespace UnityEngine.Events
         readonly List<UnityAction> calls = new List<UnityAction>();
         public void AddListener(UnityAction call) => calls.Add(call);
         public void Invoke() { foreach (UnityAction call in calls.ToArray()) call(); }
+
+        /// <summary>A copy whose listeners on cloned objects call the clones.</summary>
+        internal UnityEvent Clone(System.Func<object, object> remap)
+        {
+            var copy = new UnityEvent();
+            foreach (UnityAction call in calls)
+                copy.AddListener(call.Target is Object ? (UnityAction)System.Delegate.CreateDelegate(typeof(UnityAction), remap(call.Target), call.Method) : call);
+            return copy;
+        }
     }
 
     public class UnityEvent<T0>
@@ -28,23 +37,23 @@ namespace UnityEngine.UI
 
     public class Graphic : Behaviour
     {
-        public Color color { get; set; } = Color.white;
+        public Color color = Color.white;
     }
 
     public sealed class Text : Graphic
     {
-        public string text { get; set; } = "";
-        public int fontSize { get; set; } = 14;
+        public string text = "";
+        public int fontSize = 14;
     }
 
     public sealed class Image : Graphic
     {
-        public Sprite sprite { get; set; }
+        public Sprite sprite;
     }
 
     public sealed class Slider : Behaviour
     {
-        float current, min, max = 1;
+        [SerializeField] float current, min, max = 1;
         public float minValue { get => min; set { min = value; this.value = current; } }
         public float maxValue { get => max; set { max = value; this.value = current; } }
         /// <summary>Kept within minValue and maxValue.</summary>
@@ -53,17 +62,18 @@ namespace UnityEngine.UI
 
     public sealed class Scrollbar : Behaviour
     {
-        public float value { get; set; }
+        public float value;
     }
 
     public sealed class Button : Behaviour
     {
-        public UnityEvent onClick { get; } = new UnityEvent();
+        [SerializeField] UnityEvent m_OnClick = new UnityEvent();
+        public UnityEvent onClick => m_OnClick;
     }
 
     public sealed class InputField : Behaviour
     {
-        public string text { get; set; } = "";
+        public string text = "";
         public UnityEvent<string> onValueChanged { get; } = new UnityEvent<string>();
     }
 }
