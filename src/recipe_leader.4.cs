@@ -445,7 +445,7 @@ public partial class recipe_leader : MonoBehaviour
                                 box2 += (int)((Hashtable)monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[monster_data.ene_mons[i]][j])]["other"])["value"];
                             }
                             int f = monster_data.enecards.IndexOf(keep_cards_data.name.IndexOf(((List<string>)monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[monster_data.ene_mons[i]][j])]["materials"])[j1]));
-                            if (monster_data.enecards_count[f] < box2)
+                            if (f < 0 || monster_data.enecards_count[f] < box2)
                             {
                                 box = false;
                             }

@@ -87,8 +87,9 @@ public class up_select : MonoBehaviour
 					so_much+=(int)(((Hashtable)(monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[number][i])]["other"]))["value"]);
 				}
                 // Card name maps to a cards_data index, then to a slot in mycards and its held
-                // count.
+                // count; a card not held at all is short too.
                 if(
+                    !monster_data.mycards.Contains(cards_Data.name.IndexOf(((List<string>)(monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[number][i])]["materials"]))[j])) ||
                     monster_data.mycards_count[
                         monster_data.mycards.IndexOf(
                             cards_Data.name.IndexOf(((List<string>)(monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[number][i])]["materials"]))[j])
