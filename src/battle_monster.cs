@@ -161,25 +161,25 @@ public class battle_monster : MonoBehaviour
 
             moninst.tag = "your_monster";
             mon_status mon_data = moninst.GetComponent<mon_status>();
-            // Enemy index is num minus the own team count.
-            mon_data.mon_id = monster_data.ene_mons[num - monster_data.my_mons.Count];
-            foreach (string status in monster_data.mon_status[monster_data.ene_mons[num - monster_data.my_mons.Count]].Keys)
+            // Enemy slots start at 4, so the enemy index is num minus 4.
+            mon_data.mon_id = monster_data.ene_mons[num - 4];
+            foreach (string status in monster_data.mon_status[monster_data.ene_mons[num - 4]].Keys)
             {
-                mon_data.own_status.Add(status, monster_data.mon_status[monster_data.ene_mons[num - monster_data.my_mons.Count]][status]);
-                mon_data.max_status.Add(status, monster_data.mon_status[monster_data.ene_mons[num - monster_data.my_mons.Count]][status]);
+                mon_data.own_status.Add(status, monster_data.mon_status[monster_data.ene_mons[num - 4]][status]);
+                mon_data.max_status.Add(status, monster_data.mon_status[monster_data.ene_mons[num - 4]][status]);
             }
-            foreach (string status in monster_data.mon_attribute_status[monster_data.ene_mons[num - monster_data.my_mons.Count]].Keys)
+            foreach (string status in monster_data.mon_attribute_status[monster_data.ene_mons[num - 4]].Keys)
             {
-                mon_data.own_attribute_status.Add(status, monster_data.mon_attribute_status[monster_data.ene_mons[num - monster_data.my_mons.Count]][status]);
+                mon_data.own_attribute_status.Add(status, monster_data.mon_attribute_status[monster_data.ene_mons[num - 4]][status]);
             }
             //特殊技があるかどうか調べる
-            if (monster_data.mon_special[monster_data.ene_mons[num - monster_data.my_mons.Count]].Count > 0)
+            if (monster_data.mon_special[monster_data.ene_mons[num - 4]].Count > 0)
             {
                 //特殊技があったら
-                for (int count4 = 0; count4 < monster_data.mon_special[monster_data.ene_mons[num - monster_data.my_mons.Count]].Count; count4++)
+                for (int count4 = 0; count4 < monster_data.mon_special[monster_data.ene_mons[num - 4]].Count; count4++)
                 {
                     //持ってる限りは追加する
-                    mon_data.special.Add(monster_data.mon_special[monster_data.ene_mons[num - monster_data.my_mons.Count]][count4]);
+                    mon_data.special.Add(monster_data.mon_special[monster_data.ene_mons[num - 4]][count4]);
                 }
             }
 
@@ -200,7 +200,7 @@ public class battle_monster : MonoBehaviour
             var spriteRenderer = moninst.GetComponentInChildren<SpriteRenderer>();
             spriteRenderer.flipX = false;
             spriteRenderer.flipY = true;
-            var sprite_handle = Addressables.LoadAsset<Sprite>(monster_data.mon_imgname[monster_data.ene_mons[num - monster_data.my_mons.Count]]);
+            var sprite_handle = Addressables.LoadAsset<Sprite>(monster_data.mon_imgname[monster_data.ene_mons[num - 4]]);
             sprite_handle.Completed += (IAsyncOperation<Sprite> op) =>
             {
                 spriteRenderer.sprite = op.Result;

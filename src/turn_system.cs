@@ -630,9 +630,12 @@ public class turn_system : MonoBehaviour
                 keep_point++;
             }
             //倒した情報があれば、特性処理を行わなかったモンスターまで倒されてしまうので、倒した後処理を後からする
-            for (int i = 0; i < need_check.Count; i++)
+            // Each index once, highest first: a knock-out shifts only the indices above it.
+            need_check.Sort();
+            for (int i = need_check.Count - 1; i >= 0; i--)
             {
-                death_system(need_check[i]);
+                if (i == 0 || need_check[i] != need_check[i - 1])
+                    death_system(need_check[i]);
             }
             // The side with no monsters left loses. The winner is stored on keep_data before the
             // scene switch, because FinishScene reads it from there.
@@ -950,6 +953,7 @@ public class turn_system : MonoBehaviour
                 // one_mp is reset for each actor. The use_choice_system calls below raise it to
                 // the best value per MP among skills the actor cannot afford yet.
                 one_mp = 0;
+                mpal_num.Clear();
                 
                 for (int i=0; i<monster_data.mon_skillnums[monster_data.ene_mons[speed_lunk[0] - my_monsters.Count] ].Count;i++)
                 {
@@ -1015,12 +1019,13 @@ public class turn_system : MonoBehaviour
                     }
                 }
 
-                // Slots recorded in mpal_num (MP-recovery skills used at 0 MP) are scaled by
-                // one_mp. Recovering MP therefore becomes more attractive the more value the
-                // actor's unaffordable skills would give.
+                // Skills recorded in mpal_num (MP-recovery skills used at 0 MP) are scaled by
+                // one_mp; a skill's slot is one past its index, after the attack slot. Recovering
+                // MP therefore becomes more attractive the more value the actor's unaffordable
+                // skills would give.
                 for (int i = 0; i < mpal_num.Count; i++)
                 {
-                    keep_rate[mpal_num[i]] *= one_mp;
+                    keep_rate[mpal_num[i] + 1] *= one_mp;
                 }
 
                 for (int i = 0; i < keep_rate.Count; i++)
