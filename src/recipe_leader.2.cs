@@ -330,7 +330,7 @@ public partial class recipe_leader : MonoBehaviour
         mon_anim = "prominence"; //モンスクリプト
         sprite_name = "matango_anims"; //画像本体
         info = new List<string>();
-        info.Add("\b炎の世界");
+        info.Add("炎の世界");
         info.Add("効果:全ての水が蒸発する。\n水属性のダメージが0となる。");
         file_name = "fire_hp";
         file_address = new List<string>();
