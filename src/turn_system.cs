@@ -525,7 +525,7 @@ public class turn_system : MonoBehaviour
                         {
                             i.GetComponent<mon_status>().own_status["命中率"] = i.GetComponent<mon_status>().max_status["命中率"] - Random.Range(2, 6);
                         }
-                        log_Text.add_log("[自]特性「霧の地」の効果が発動。");
+                        log_Text.add_log("[敵]特性「霧の地」の効果が発動。");
                     }
                     //特性「炎の世界」が含まれていたら
                     if (enemy.GetComponent<mon_status>().special.IndexOf("炎の世界") != -1)

@@ -41,12 +41,12 @@ public static class Play
         More("click monster_button");
     }
 
-    /// <summary>From a seeded workshop with four monsters and an item into a started battle.</summary>
+    /// <summary>From a seeded workshop with four monsters and an item into a battle, not yet started.</summary>
     public static void Battle(int seed = 1)
     {
         Workshop(seed);
         MakeMonsters(4);
-        More("click item_button", "click make_button(Clone) 0", "click item_button", "click battle_button", "wait 0.5", "click battle_start");
+        More("click item_button", "click make_button(Clone) 0", "click item_button", "click battle_button", "wait 0.5");
     }
 
     /// <summary>Attacks with Return on each own turn until the battle ends.</summary>

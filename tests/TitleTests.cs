@@ -67,6 +67,7 @@ public class TitleTests
     public void FinishShowsWinnerAndTitleStartsSecondGame()
     {
         Play.Battle();
+        Play.More("click battle_start");
         Play.FightToTheEnd();
         monster first = Play.Data;
         string screen = Play.More("wait 0.1", "show");
