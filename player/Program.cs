@@ -16,7 +16,14 @@ public static class Program
         Console.OutputEncoding = System.Text.Encoding.UTF8;
         Start();
         string line;
-        while ((line = Console.In.ReadLine()) != null) Run(line);
+        while ((line = Console.In.ReadLine()) != null)
+        {
+            try { Run(line); }
+            catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException)
+            {
+                Console.WriteLine($"bad command: {line}");
+            }
+        }
     }
 
     /// <summary>Registers the scenes and builds StartScene.</summary>

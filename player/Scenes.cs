@@ -241,7 +241,7 @@ public static class Scenes
         Label("detail_special", conditions.gameObject, 0, -100);
         conditions.gameObject.SetActive(false);
 
-        Text turn = Label("turn_text", canvas, 685, 400, "", typeof(text_size));
+        Text turn = Label("turn_text", canvas, 685, 400, "ターン開始", typeof(text_size));
         turn.GetComponent<text_size>().Size_for_Screen = 0.1f;
         turn.gameObject.SetActive(false);
         SN_show banner = Ui("skill_name", canvas, 685, 500, typeof(Image), typeof(SN_show)).GetComponent<SN_show>();
