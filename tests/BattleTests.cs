@@ -422,4 +422,30 @@ public class BattleTests
             Assert.Contains("球型機械の攻撃!", Log);
         }
     }
+
+    [Fact]
+    public void RoundKnockOutsAreAllResolvedAndTheBattleGoesOn()
+    {
+        Teams(new[] { "エル・ファイア" }, new[] { "ゾンビ", "マタンゴ", "球型機械" });
+        SetSpeeds(9, 1, 1, 1);
+        Mon("your_monster4").own_status["体力"] = 1;
+        Mon("your_monster5").own_status["体力"] = 1;
+        string output = Play.More("click battle_start");
+        Assert.DoesNotContain("Exception", output);
+        Assert.Contains("ゾンビを倒した。", Log);
+        Assert.Contains("マタンゴを倒した。", Log);
+        Assert.Equal(new[] { "球型機械" }, Turns.your_monsters.Select(m => Name(m.GetComponent<mon_status>())));
+        OwnTurn();
+    }
+
+    [Fact]
+    public void EnemyMpRecoveryWeightsStayWithTheirActor()
+    {
+        Teams(new[] { "トレント" }, new[] { "石の精霊", "ゾンビ" });
+        SetSpeeds(1, 9, 8);
+        Mon("your_monster4").own_status["魔力量"] = 0;
+        string output = Play.More("click battle_start", "wait 8");
+        Assert.DoesNotContain("Exception", output);
+        Assert.Contains("ゾンビの攻撃!", Log);
+    }
 }

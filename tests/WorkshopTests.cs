@@ -15,7 +15,7 @@ public class WorkshopTests
         .Where(l => l.StartsWith("Canvas/recipe_board/recipe_text(Clone): ")).Select(l => l.Split(": ")[1].Trim()).ToList();
 
     /// <summary>The tutorial up to the step that opens the monster board.</summary>
-    static void TutorialAtMonsterBoard() => Play.New("click tutorial", "wait 2.5", "key Return", "key Return", "key Return", "key Return");
+    static void TutorialAtMonsterBoard() => Play.New("seed 1", "click tutorial", "wait 2.5", "key Return", "key Return", "key Return", "key Return");
 
     [Fact]
     public void HandIsDealtAndShownAndCopiedToTheEnemy()
@@ -268,7 +268,7 @@ public class WorkshopTests
     [Fact]
     public void TutorialWalksItsStepsAcceptingOnlyWhatEachAsks()
     {
-        Play.New("click tutorial", "wait 2.5");
+        Assert.DoesNotContain("Exception", Play.New("seed 15", "click tutorial", "wait 2.5"));
         tutorialer guide = Play.Find<tutorialer>("turorialer");
         int Step(params string[] lines) { Play.More(lines); return guide.tutorial_count; }
 
@@ -298,5 +298,20 @@ public class WorkshopTests
         Play.More("key Return");
         Assert.Null(GameObject.Find("turorialer"));
         Assert.Null(GameObject.Find("talk"));
+    }
+
+    [Fact]
+    public void PowerUpWithAMaterialNotHeldIsNotListed()
+    {
+        Play.Workshop();
+        Play.More("click monster_button", "click make_button(Clone) 1", "click monster_button");
+        monster data = Play.Data;
+        int wood = data.mycards.IndexOf(Cards.name.IndexOf("原木"));
+        data.mycards.RemoveAt(wood);
+        data.mycards_count.RemoveAt(wood);
+        string output = Play.More("click mon_card0", "click Up_Button", "show");
+        Assert.DoesNotContain("Exception", output);
+        Assert.DoesNotContain("pow_text(Clone)", output);
+        Assert.True(Play.Find<up_select>("Up_Button").show_window.activeSelf);
     }
 }
