@@ -82,7 +82,7 @@ public class BattleTests
     [Fact]
     public void TutorialLinesGateTheStartButton()
     {
-        Play.New("click tutorial", "wait 2.5", "key Return", "key Return", "key Return", "key Return", "click monster_button", "click make_button(Clone) 2");
+        Play.New("seed 1", "click tutorial", "wait 2.5", "key Return", "key Return", "key Return", "key Return", "click monster_button", "click make_button(Clone) 2");
         Play.MakeMonsters(3);
         Play.More("click battle_button", "wait 0.1");
         tutorialer_2nd guide = Play.Find<tutorialer_2nd>("turorialer");
