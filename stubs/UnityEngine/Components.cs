@@ -46,8 +46,7 @@ namespace UnityEngine
     public sealed class Animator : Behaviour
     {
         public RuntimeAnimatorController runtimeAnimatorController;
-        public string state = "";
-        public void Play(string stateName) => state = stateName;
+        public void Play(string stateName) { }
     }
 
     /// <summary>A silent clip; a blank one lasts one second.</summary>

@@ -34,7 +34,6 @@ namespace UnityEngine
         }
 
         public static void RegisterScene(string name, Action build) => scenes[name] = build;
-        public static void RegisterAsset(string key, Object asset) => assets[key] = asset;
 
         /// <summary>Builds the named scene at once, as the first scene of a run.</summary>
         public static void Boot(string scene)

@@ -52,7 +52,6 @@ namespace UnityEngine
         public string tag { get; set; } = "Untagged";
         public GameObject gameObject => this;
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, false) { }
 
         /// <summary>An object built with a UI component or a RectTransform gets a RectTransform.</summary>
@@ -128,7 +127,6 @@ namespace UnityEngine
         /// <summary>Calls the method of that name, private ones too, after delay seconds of game time.</summary>
         public void Invoke(string methodName, float delay) => Engine.AddInvoke(this, methodName, delay);
 
-        public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
     }
 
     public sealed class Coroutine
@@ -138,9 +136,7 @@ namespace UnityEngine
         internal double resumeAt;
     }
 
-    public class YieldInstruction { }
-
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }

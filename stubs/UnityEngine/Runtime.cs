@@ -9,7 +9,6 @@ namespace UnityEngine
     {
         /// <summary>A fixed step of game time.</summary>
         public static float deltaTime => 0.02f;
-        public static float time => (float)Engine.time;
     }
 
     public static class Screen

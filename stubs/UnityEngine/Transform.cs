@@ -40,8 +40,6 @@ namespace UnityEngine
             if (worldPositionStays) position = world;
         }
 
-        public int childCount => children.Count;
-        public Transform GetChild(int index) => children[index];
         public IEnumerator GetEnumerator() => children.ToArray().GetEnumerator();
 
         /// <summary>A direct child by name, inactive ones included; "a/b" walks down.</summary>

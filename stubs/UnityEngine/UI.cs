@@ -54,7 +54,6 @@ namespace UnityEngine.UI
     public sealed class Slider : Behaviour
     {
         [SerializeField] float current, min, max = 1;
-        public float minValue { get => min; set { min = value; this.value = current; } }
         public float maxValue { get => max; set { max = value; this.value = current; } }
         /// <summary>Kept within minValue and maxValue.</summary>
         public float value { get => current; set => current = System.Math.Clamp(value, min, System.Math.Max(min, max)); }
