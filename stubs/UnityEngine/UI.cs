@@ -53,10 +53,10 @@ namespace UnityEngine.UI
 
     public sealed class Slider : Behaviour
     {
-        [SerializeField] float current, min, max = 1;
+        [SerializeField] float current, max = 1;
         public float maxValue { get => max; set { max = value; this.value = current; } }
-        /// <summary>Kept within minValue and maxValue.</summary>
-        public float value { get => current; set => current = System.Math.Clamp(value, min, System.Math.Max(min, max)); }
+        /// <summary>Kept within 0 and maxValue.</summary>
+        public float value { get => current; set => current = System.Math.Clamp(value, 0, System.Math.Max(0, max)); }
     }
 
     public sealed class Scrollbar : Behaviour
