@@ -20,7 +20,6 @@ namespace UnityEngine
         static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
         static readonly Dictionary<(Type, string), Action<object>> lifecycle = new Dictionary<(Type, string), Action<object>>();
         static string pendingScene;
-        static long created;
         internal static double time;
 
         /// <summary>The name of the scene that was built last.</summary>
@@ -116,11 +115,7 @@ namespace UnityEngine
 
         internal static void LoadScene(string name) => pendingScene = name;
 
-        internal static void Register(GameObject go)
-        {
-            go.order = created++;
-            objects.Add(go);
-        }
+        internal static void Register(GameObject go) => objects.Add(go);
 
         static IEnumerable<MonoBehaviour> Behaviours() =>
             SceneObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>());

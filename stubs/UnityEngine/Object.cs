@@ -45,7 +45,6 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         internal bool prefab;
         internal bool kept;
-        internal long order;
         bool active = true;
 
         public Transform transform { get; internal set; }
