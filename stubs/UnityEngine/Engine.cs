@@ -69,7 +69,7 @@ namespace UnityEngine
 
             foreach (MonoBehaviour m in Behaviours().Where(m => !m.started).ToList())
             {
-                if (!Live(m) || m.started) continue;
+                if (!Live(m)) continue;
                 m.started = true;
                 Guard(() =>
                 {
@@ -225,7 +225,7 @@ namespace UnityEngine
 
         /// <summary>Clones the hierarchy: fresh components with their serialized fields copied and
         /// references inside the hierarchy pointed at the clones.</summary>
-        internal static T Clone<T>(T original, Transform parent, (Vector3 position, Quaternion rotation)? place, bool world) where T : Object
+        internal static T Clone<T>(T original, Transform parent, (Vector3 position, Quaternion rotation)? place) where T : Object
         {
             GameObject source = original is Component oc ? oc.gameObject : original as GameObject;
             var map = new Dictionary<Object, Object>();
@@ -233,7 +233,7 @@ namespace UnityEngine
             copy.name = source.name + "(Clone)";
             foreach (var pair in map.ToList())
                 if (pair.Key is Component from && !(from is Transform)) Serializer.Copy(from, (Component)pair.Value, map);
-            if (parent != null) copy.transform.SetParent(parent, world);
+            if (parent != null) copy.transform.SetParent(parent, place != null);
             if (place != null)
             {
                 copy.transform.position = place.Value.position;

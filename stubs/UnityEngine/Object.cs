@@ -32,12 +32,12 @@ namespace UnityEngine
         public static void Destroy(Object obj) => Engine.Destroy(obj);
         public static void DontDestroyOnLoad(Object obj) => Engine.KeepOnLoad(obj);
 
-        public static T Instantiate<T>(T original) where T : Object => Engine.Clone(original, null, null, false);
-        public static T Instantiate<T>(T original, Transform parent) where T : Object => Engine.Clone(original, parent, null, false);
+        public static T Instantiate<T>(T original) where T : Object => Engine.Clone(original, null, null);
+        public static T Instantiate<T>(T original, Transform parent) where T : Object => Engine.Clone(original, parent, null);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object =>
-            Engine.Clone(original, null, (position, rotation), true);
+            Engine.Clone(original, null, (position, rotation));
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object =>
-            Engine.Clone(original, parent, (position, rotation), true);
+            Engine.Clone(original, parent, (position, rotation));
     }
 
     public sealed class GameObject : Object
