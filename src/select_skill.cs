@@ -50,7 +50,7 @@ public class select_skill : MonoBehaviour
             turnSystem.from_cool_time -= 1 * Time.deltaTime;
          }
          //選択処理
-         if (Input.GetKeyDown(KeyCode.UpArrow))
+         if (Input.GetKeyDown(KeyCode.UpArrow) && 0 < list_count(Mmode))
          {
             if (0 < Scommand)
             {
@@ -73,7 +73,7 @@ public class select_skill : MonoBehaviour
 
 
          }
-         if (Input.GetKeyDown(KeyCode.DownArrow))
+         if (Input.GetKeyDown(KeyCode.DownArrow) && 0 < list_count(Mmode))
          {
             if (Mmode == "skill")
             {
@@ -101,7 +101,7 @@ public class select_skill : MonoBehaviour
             }
 
          }
-         if (Input.GetKeyDown(KeyCode.Return) && turnSystem.from_cool_time <= 0)
+         if (Input.GetKeyDown(KeyCode.Return) && turnSystem.from_cool_time <= 0 && 0 < list_count(Mmode))
          {
             // The highlight is cleared before closing because skill_ready only sets entry 0 red on
             // the next open.
@@ -170,9 +170,8 @@ public class select_skill : MonoBehaviour
             }
          }
       }
-      // This guard checks the skill count even in item mode, so an item list is described only
-      // when the monster has at least one skill.
-      if (0 < monster_data.mon_skillnums[monster_data.my_mons[turnSystem.keep_now_speed]].Count)
+      // An empty list has nothing to describe.
+      if (0 < list_count(mode))
       {
          if (mode == "skill")
          {
@@ -189,5 +188,13 @@ public class select_skill : MonoBehaviour
       // Mmode is set last, so the Update branches follow the mode just shown.
       Mmode = mode;
 
+   }
+
+   /// <summary>
+   /// How many entries the list of the given mode holds: the acting monster's skills or the side's items.
+   /// </summary>
+   int list_count(string mode)
+   {
+      return mode == "skill" ? monster_data.mon_skillnums[monster_data.my_mons[turnSystem.keep_now_speed]].Count : monster_data.my_items.Count;
    }
 }

@@ -211,6 +211,34 @@ public class BattleTests
     }
 
     [Fact]
+    public void MonsterWithNoSkillsOpensItsEmptyListGoesBackAndAttacks()
+    {
+        AtOwnTurn(new[] { "ゾンビ" }, new[] { "マタンゴ" });
+        monster data = Play.Data;
+        data.my_items.Add(data.items.IndexOf("薬草"));
+        data.my_items_count.Add(1);
+        string output = Play.More("key DownArrow", "key Return", "wait 0.4", "key DownArrow", "key UpArrow", "key Return", "wait 0.1");
+        Assert.True(Play.Find<select_skill>("skill_list").selecting);
+        output += Play.More("key Escape", "wait 0.4", "key DownArrow", "key Return", "wait 0.1");
+        Assert.Equal(data.item_details[data.items.IndexOf("薬草")], Play.Find<Text>("detail_text").text);
+        output += Play.More("wait 0.3", "key Escape", "wait 0.4", "key UpArrow", "key UpArrow", "key Return", "wait 0.4", "key Return", "wait 1.1");
+        Assert.DoesNotContain("Exception", output);
+        Assert.Contains("ゾンビの攻撃!", Log);
+    }
+
+    [Fact]
+    public void ItemListWithNoItemsUsesNothing()
+    {
+        AtOwnTurn(new[] { "トレント" }, new[] { "マタンゴ" });
+        string log = Log;
+        string output = Play.More("key DownArrow", "key DownArrow", "key Return", "wait 0.4", "key DownArrow", "key Return", "wait 1");
+        Assert.DoesNotContain("Exception", output);
+        Assert.Equal(log, Log);
+        Play.More("key Escape", "wait 0.1");
+        Assert.True(Turns.select_window.activeSelf);
+    }
+
+    [Fact]
     public void DetailShowsTheChosenMonstersConditions()
     {
         Teams(new[] { "トレント" }, new[] { "ゾンビ", "マタンゴ" });
@@ -402,7 +430,7 @@ public class BattleTests
         Play.More("wait 3");
         OwnTurn();
         blade.own_status["魔力量"] = 0;
-        Play.More("key DownArrow", "key Return", "wait 0.4", "key Return", "wait 0.4", "key Return", "wait 0.1");
+        Play.More("key Return", "wait 0.4", "key Return", "wait 0.4", "key Return", "wait 0.1");
         Assert.EndsWith("しかし、魔力量が足りない。", Log);
         Assert.Equal(0, blade.own_status["魔力量"]);
     }
