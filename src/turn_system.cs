@@ -248,6 +248,12 @@ public class turn_system : MonoBehaviour
                         }
                         log_Text.add_log("[自]特性「恵みの雨」の効果が発動。");
                     }
+                    //特性「MP自動回復(小)」が含まれていたら
+                    if (mine.GetComponent<mon_status>().special.IndexOf("MP自動回復(小)") != -1)
+                    {
+                        mine.GetComponent<mon_status>().own_status["魔力量"] = mine.GetComponent<mon_status>().own_status["魔力量"] + 1;
+                        log_Text.add_log("[自]特性「MP自動回復(小)」の効果が発動。");
+                    }
                     //特性「戦の炎」が含まれていたら
                     if (mine.GetComponent<mon_status>().special.IndexOf("戦の炎") != -1)
                     {

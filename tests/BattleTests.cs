@@ -239,6 +239,17 @@ public class BattleTests
     }
 
     [Fact]
+    public void OwnMpRecoveryTraitAddsOneEachRound()
+    {
+        Teams(new[] { "ウンディーネ" }, new[] { "ゾンビ" });
+        mon_status undine = Mon("my_monster0");
+        int mp = undine.own_status["魔力量"] -= 3;
+        Play.More("click battle_start");
+        Assert.Equal(mp + 1, undine.own_status["魔力量"]);
+        Assert.Contains("[自]特性「MP自動回復(小)」の効果が発動。", Log);
+    }
+
+    [Fact]
     public void DetailShowsTheChosenMonstersConditions()
     {
         Teams(new[] { "トレント" }, new[] { "ゾンビ", "マタンゴ" });
