@@ -140,10 +140,7 @@ public class BattleTests
     [Fact]
     public void AttackPicksTargetAndHitsOrGoesBack()
     {
-        Teams(new[] { "トレント", "グラス" }, new[] { "ゾンビ", "マタンゴ" });
-        SetSpeeds(9, 8, 1, 1);
-        Play.More("click battle_start");
-        OwnTurn();
+        AtOwnTurn(new[] { "トレント", "グラス" }, new[] { "ゾンビ", "マタンゴ" });
         Play.More("key Return", "wait 0.4");
         Assert.True(Turns.attack_selecting);
         Play.More("key Escape");
@@ -165,10 +162,7 @@ public class BattleTests
     [Fact]
     public void SkillListDescribesAndUsesTheSkillWithItsCost()
     {
-        Teams(new[] { "トレント", "グラス" }, new[] { "ゾンビ", "マタンゴ" });
-        SetSpeeds(9, 8, 1, 1);
-        Play.More("click battle_start");
-        OwnTurn();
+        AtOwnTurn(new[] { "トレント", "グラス" }, new[] { "ゾンビ", "マタンゴ" });
         monster data = Play.Data;
         string screen = Play.More("key DownArrow", "key Return", "wait 0.1", "show");
         Assert.Contains("Canvas/skill_list/s0: ダブルウッド", screen);
