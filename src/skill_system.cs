@@ -30,6 +30,7 @@ public class skill_system : MonoBehaviour
     List<List<Hashtable>> SKeffects;  
     public Hashtable skill_datas = new Hashtable();
     public List<int> keep_targets = new List<int>();
+    List<int> need_check = new List<int>();
     List<int> arg_ints = new List<int>();
     List<string> arg_strings = new List<string>();
     List<float> arg_floats = new List<float>();
@@ -338,7 +339,8 @@ public class skill_system : MonoBehaviour
             }
             // The combined index is local slot plus target_E. Callers pass the own-side count for
             // enemy slots so that death_system receives the same index scheme as the turn order.
-            turnSystem.death_system(local_target + target_E);
+            // Knock-outs wait until wait_damage has applied every entry, as the round's need_check.
+            need_check.Add(local_target + target_E);
         }
         log_Text.add_log(making_log);               
     }
@@ -541,11 +543,13 @@ public class skill_system : MonoBehaviour
 
     /// <summary>
     /// The second pass repeats target_selected's target walk and applies change_by_skill. It reads
-    /// its labels from keep_targets in the same order they were stored.
+    /// its labels from keep_targets in the same order they were stored, and resolves the knock-outs
+    /// last.
     /// </summary>
     public void wait_damage()
     {     
         int damageCount = 0;
+        need_check.Clear();
         for(int i=0;i < ((List<Hashtable>)SKarg[skill_number]["change_mons"]).Count;i++)
         {
             int local_target = 0;
@@ -627,6 +631,7 @@ public class skill_system : MonoBehaviour
                 }
             }
         }
+        turnSystem.death_checks(need_check);
     }
 
     /// <summary>

@@ -636,13 +636,7 @@ public class turn_system : MonoBehaviour
                 keep_point++;
             }
             //倒した情報があれば、特性処理を行わなかったモンスターまで倒されてしまうので、倒した後処理を後からする
-            // Each index once, highest first: a knock-out shifts only the indices above it.
-            need_check.Sort();
-            for (int i = need_check.Count - 1; i >= 0; i--)
-            {
-                if (i == 0 || need_check[i] != need_check[i - 1])
-                    death_system(need_check[i]);
-            }
+            death_checks(need_check);
             // The side with no monsters left loses. The winner is stored on keep_data before the
             // scene switch, because FinishScene reads it from there.
             if (my_monsters.Count <= 0)
@@ -1652,6 +1646,20 @@ public class turn_system : MonoBehaviour
 
         }
     }
+    /// <summary>
+    /// Resolves knock-outs collected while a round or a skill was applied: each combined index
+    /// once, highest first, because a knock-out shifts only the indices above it.
+    /// </summary>
+    public void death_checks(List<int> need_check)
+    {
+        need_check.Sort();
+        for (int i = need_check.Count - 1; i >= 0; i--)
+        {
+            if (i == 0 || need_check[i] != need_check[i - 1])
+                death_system(need_check[i]);
+        }
+    }
+
     /// <summary>
     /// Takes a combined index (allies first, then enemies) and removes that monster if its 体力 is 0
     /// or below. The monster is deactivated, its on_Dest objects are destroyed, it is dropped from
