@@ -472,6 +472,24 @@ public class BattleTests
     }
 
     [Fact]
+    public void SkillKnockOutIsResolvedAfterTheUsersOwnCost()
+    {
+        AtOwnTurn(new[] { "グラス", "エル・レイン" }, new[] { "ゾンビ", "ユグドラシル" });
+        mon_status rain = Mon("my_monster1"), tree = Mon("your_monster5");
+        rain.own_status["体力"] = 1;
+        rain.own_status["守備力"] = 0;
+        tree.own_status["命中率"] = 1000;
+        tree.own_status["攻撃力"] = 100;
+        Turns.keep_now_speed = 3;
+        Skills.use_skill(1, "skill");
+        string output = Play.More("wait 0.5");
+        Assert.DoesNotContain("Exception", output);
+        Assert.Equal(new[] { "グラス" }, Turns.my_monsters.Select(m => Name(m.GetComponent<mon_status>())));
+        Assert.Equal(new[] { Play.Data.mons.IndexOf("グラス") }, Play.Data.my_mons);
+        Assert.EndsWith("ユグドラシル [魔力量が1減少した]\nエル・レインは死んでしまった。", Log);
+    }
+
+    [Fact]
     public void EnemyMpRecoveryWeightsStayWithTheirActor()
     {
         Teams(new[] { "トレント" }, new[] { "石の精霊", "ゾンビ" });
