@@ -376,10 +376,9 @@ public partial class recipe_leader : MonoBehaviour
                 of.y -= copy_itemcard.GetComponent<RectTransform>().sizeDelta.y * itemcard.GetComponent<RectTransform>().localScale.x / 2;
                 copy_itemcard.GetComponent<RectTransform>().transform.position = of;
                 copy_itemcard.GetComponent<RectTransform>().SetParent(item_leader.transform, false);
-                // The card is named after its grid column count, but the update branch below looks
-                // cards up by their index in my_items. The two match only while the first row is
-                // filling.
-                copy_itemcard.name = "item_card" + item_card_count;
+                // The card is named after its index in my_items, as the update branch below looks
+                // it up.
+                copy_itemcard.name = "item_card" + (monster_data.my_items.Count - 1);
                 copy_itemcard.transform.Find("Name").gameObject.GetComponent<Text>().text = monster_data.items[monster_data.my_items[monster_data.my_items.Count - 1]];
                 copy_itemcard.transform.Find("Count").gameObject.GetComponent<Text>().text = "";
 
