@@ -475,7 +475,7 @@ public class skills_magic : MonoBehaviour
             "使用魔力量22\n敵全体に雷属性の魔法攻撃。\nダメージ倍率:x1",
 
             // scale_array
-            new Hashtable(){{"type", "magic"},{"value", 2f},{"uses", new Hashtable(){{"mp", 10f}}}}
+            new Hashtable(){{"type", "magic"},{"value", 1f},{"uses", new Hashtable(){{"mp", 22f}}}}
         );
 
 

@@ -499,4 +499,16 @@ public class BattleTests
         Assert.DoesNotContain("Exception", output);
         Assert.Contains("ゾンビの攻撃!", Log);
     }
+
+    [Fact]
+    public void EnemyWeighsASkillByWhatItCosts()
+    {
+        Teams(new[] { "トレント" }, new[] { "球型機械" });
+        Turns.my_monsters = Engine.SceneObjects().Where(g => g.tag == "my_monster").ToList();
+        Turns.your_monsters = Engine.SceneObjects().Where(g => g.tag == "your_monster").ToList();
+        Turns.speed_lunk = new List<int> { 1 };
+        monster data = Play.Data;
+        Mon("your_monster4").own_status["魔力量"] = 15;
+        Assert.Equal(0f, Turns.use_choice_system(data.skill_need[data.skills.IndexOf("スパーク")], 2));
+    }
 }
