@@ -123,9 +123,9 @@ public class up_select : MonoBehaviour
                 pow_to_go.GetComponent<up_send>().key=monster_data.mon_powerup[number][i];
                 // Each shown row sits 20 units below the previous one.
                 y+=20f;
-                // Also skips the paired change_max entry so it is not read as a power-up.
-                i+=plus_num;
             }
+            // Also skips the paired change_max entry so it is not read as a power-up.
+            i+=plus_num;
              
         }
     }

@@ -309,6 +309,7 @@ public class WorkshopTests
         int wood = data.mycards.IndexOf(Cards.name.IndexOf("原木"));
         data.mycards.RemoveAt(wood);
         data.mycards_count.RemoveAt(wood);
+        data.mon_powerup[data.mons.IndexOf("トレント")].AddRange(new[] { "wood_sp", "change_max => 1" });
         string output = Play.More("click mon_card0", "click Up_Button", "show");
         Assert.DoesNotContain("Exception", output);
         Assert.DoesNotContain("pow_text(Clone)", output);
