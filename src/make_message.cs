@@ -47,9 +47,9 @@ public class make_message : MonoBehaviour
                 if(mode == "monster" && recs[i].GetComponent<recipe_change>()){
                     recs[i].SetActive(!recs[i].activeSelf);
                     recs[i].GetComponent<UnityEngine.UI.Text>().text = recs[i].GetComponent<recipe_change>().texts[0];
-                    // Unlike the item branch, every monster recipe adds 2 whether or not its text
-                    // is empty.
-                    count += 2;
+                    // As on the board, only a recipe with text lets its two buttons toggle.
+                    if(recs[i].GetComponent<recipe_change>().texts[0] != "")
+                        count += 2;
                 }
                 // mode is fixed to "monster" inside this block, so this item check never runs
                 // here.
