@@ -209,9 +209,9 @@ public partial class recipe_leader : MonoBehaviour
                 }
                 GameObject.Find(string.Format("skill_{0}",i)).GetComponent<Text>().color = black;
             }
-            // choice_lookM is the number of skills, which Update uses to limit the cursor; zero
-            // turns off arrow selection and clears the description.
-            choice_lookM = monster_data.mon_skillnums[sample].Count;
+            // choice_lookM is the number of skills shown (at most the five labels), which Update
+            // uses to limit the cursor; zero turns off arrow selection and clears the description.
+            choice_lookM = Mathf.Min(monster_data.mon_skillnums[sample].Count, 5);
             choice_lookS = 0;
             keep_which = sample;
             // Highlight the first skill; with no skills the empty skill_0 label is still turned
@@ -324,8 +324,7 @@ public partial class recipe_leader : MonoBehaviour
             }
             if(Input.GetKeyDown(KeyCode.DownArrow))
             {
-                // The cursor stays within 0 to choice_lookM-1, which can reach past the fifth
-                // label when a monster has more than five skills.
+                // The cursor stays within 0 to choice_lookM-1, the shown labels.
                 if(choice_lookS < choice_lookM-1)
                 {
                     GameObject.Find(string.Format("skill_{0}",choice_lookS)).GetComponent<Text>().color = black;

@@ -175,6 +175,11 @@ public class WorkshopTests
         Assert.NotEqual(first, Text("skill_detail_view"));
         Play.More("key UpArrow", "wait 0.1");
         Assert.Equal(first, Text("skill_detail_view"));
+
+        Play.Data.mon_skillnums[Play.Data.mons.IndexOf("トレント")].AddRange(new[] { "ロック", "ヒール", "スパーク", "ミニウォーター" });
+        string output = Play.More("click close", "click mon_card0", "key DownArrow", "key DownArrow", "key DownArrow", "key DownArrow", "key DownArrow");
+        Assert.DoesNotContain("Exception", output);
+        Assert.Equal(new Color(1, 0, 0), Play.Find<Text>("skill_4").color);
     }
 
     [Fact]
