@@ -314,7 +314,7 @@ public partial class recipe_leader : MonoBehaviour
         powers.Add("神聖力", 0);
         powers.Add("魔法抵抗", 1);
         powers.Add("運", 0);
-        powers.Add("属性", 2); //属性 0:無 1:火 2:水 3:雷 4:土 5:風 6:氷 7:機械 8:光 9:闇
+        powers.Add("属性", 1); //属性 0:無 1:火 2:水 3:雷 4:土 5:風 6:氷 7:機械 8:光 9:闇
         powers.Add("大きさ", 2); //機体サイズ 1大 2中 3小
         influence = new Dictionary<string, int>(); //属性相性
         influence.Add("火", 50); //火属性
@@ -1845,7 +1845,7 @@ public partial class recipe_leader : MonoBehaviour
                 {"待機",0.3f}
             }
         };
-        Add_skills(mon_name,act,effects,"使用MP:4\n魔の霧を発生させ、ダメージを与え、継続ダメージを与える。\nダメージ倍率:x0.4",new Hashtable(){{"type","damage_all"},{"value",0.4f},{"uses",new Hashtable(){ {"mp",1f}}}});
+        Add_skills(mon_name,act,effects,"使用MP:4\n魔の霧を発生させ、ダメージを与え、継続ダメージを与える。\nダメージ倍率:x0.4",new Hashtable(){{"type","damage_all"},{"value",0.4f},{"uses",new Hashtable(){ {"mp",4f}}}});
 
         mon_name = "宝石の花";
         act = new Hashtable() {
@@ -1967,7 +1967,7 @@ public partial class recipe_leader : MonoBehaviour
                 {"待機",0.3f}
             }
         };
-        Add_skills(mon_name,act,effects,"使用魔力量1\n宝石の花を咲かし、敵全体に防御無視の5ダメージ。",new Hashtable(){{"type","damage_all"},{"val_cha","none"},{"value",5f},{"uses",new Hashtable(){ {"mp",4f}}}});
+        Add_skills(mon_name,act,effects,"使用魔力量1\n宝石の花を咲かし、敵全体に防御無視の5ダメージ。",new Hashtable(){{"type","damage_all"},{"val_cha","none"},{"value",5f},{"uses",new Hashtable(){ {"mp",1f}}}});
 
         //アイテム情報
         string item_name = "薬草";
