@@ -307,13 +307,12 @@ public partial class recipe_leader : MonoBehaviour
     public void make_item(int num)
     { // アイテム作成
         AudioSource keepAudio = GetComponent<AudioSource>();
-        // The clip is assigned when the asynchronous load completes. Play is called right away, so
-        // it may play the previously set clip instead.
+        // The clip is assigned when the asynchronous load completes, and played then.
         Addressables.LoadAsset<AudioClip>("character").Completed += op =>
         {
             keepAudio.clip = op.Result;
+            keepAudio.Play();
         };
-        keepAudio.Play();
 
         cards_data keepCardsData = GetComponent<cards_data>();
         // まずはカードがそろっているかを確認する。
@@ -373,7 +372,7 @@ public partial class recipe_leader : MonoBehaviour
                 copy_itemcard.transform.position = item_card_pos;
                 Vector3 of = copy_itemcard.GetComponent<RectTransform>().transform.position;
                 of.x += copy_itemcard.GetComponent<RectTransform>().sizeDelta.x * itemcard.GetComponent<RectTransform>().localScale.x / 2;
-                of.y -= copy_itemcard.GetComponent<RectTransform>().sizeDelta.y * itemcard.GetComponent<RectTransform>().localScale.x / 2;
+                of.y -= copy_itemcard.GetComponent<RectTransform>().sizeDelta.y * itemcard.GetComponent<RectTransform>().localScale.y / 2;
                 copy_itemcard.GetComponent<RectTransform>().transform.position = of;
                 copy_itemcard.GetComponent<RectTransform>().SetParent(item_leader.transform, false);
                 // The card is named after its index in my_items, as the update branch below looks
@@ -623,13 +622,13 @@ public partial class recipe_leader : MonoBehaviour
             // This is a weighted random pick. The loop subtracts each weight until the drawn value
             // falls inside one. For weights 1 and 32, index 0 is picked about 1 time in 33.
             float box2_f = Random.Range(0f, box2_ls.Sum());
-            int box2_i = 0;
+            int box2_i = box_ls[box_ls.Count - 1];
 
             for (int i = 0; i < box2_ls.Count; i++)
             {
                 // box2_ls and box_ls are filled together, so position i in the weights maps back
                 // to recipe index box_ls[i]. If rounding lets the loop run to the end without
-                // breaking, box2_i stays 0, which is recipe 0.
+                // breaking, box2_i stays the last affordable recipe.
                 if(box2_f > box2_ls[i]){
                     box2_f -= box2_ls[i];
                 }else{

@@ -11,10 +11,8 @@ public partial class recipe_leader : MonoBehaviour
     public void make_card(int num)
     {
         AudioSource keep_audio = GetComponent<AudioSource>();
-        // The clip is assigned when loading completes, which can be after Play below runs on the
-        // current clip.
-        Addressables.LoadAsset<AudioClip>("character").Completed += (op) => { keep_audio.clip = op.Result;};
-        keep_audio.Play();
+        // The clip is assigned when loading completes, and played then.
+        Addressables.LoadAsset<AudioClip>("character").Completed += (op) => { keep_audio.clip = op.Result; keep_audio.Play();};
             
         cards_data CD = GetComponent<cards_data>();
         bool flagch = true;
