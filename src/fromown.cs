@@ -54,9 +54,8 @@ public class fromown : MonoBehaviour
    {
 
 
-      // The limit is fixed at 2, matching the default time; any other time overshoots or stops
-      // short.
-      if (count < 2)
+      // The flight lasts time seconds.
+      if (count < time)
       {
          transform.position -= system_move * Time.deltaTime;
          count += Time.deltaTime;

@@ -28,10 +28,11 @@ public class EffectTests
         AfterSkill();
         fromown shot = Effect<fromown>();
         shot.point_from_own = new Vector3(0, 1, 0);
+        shot.time = 1;
         Play.More("wait 0.02");
         Vector3 start = User.position + new Vector3(0, User.localScale.x, 0);
         Assert.True(Mathf.Abs(shot.transform.position.x - start.x) < 0.2f && Mathf.Abs(shot.transform.position.y - start.y) < 0.2f);
-        Play.More("wait 2.1");
+        Play.More("wait 1.1");
         Assert.True(shot.finish);
         Assert.True(Mathf.Abs(shot.transform.position.x - Target.position.x) < 0.2f && Mathf.Abs(shot.transform.position.y - Target.position.y) < 0.2f);
     }
