@@ -52,12 +52,12 @@ public class special_detail : MonoBehaviour
             var master = GameObject.Find("full_cont").gameObject;
             for(int i = 0;i < specials.Count;i++)
             {
-                // Each row is placed 60 units below the parent's position, so all rows share the
-                // same spot.
+                // The first row is placed 60 units below the parent's position, and each next
+                // row 20 units below the one before.
                 GameObject ts = Instantiate(add,master.transform);
                 ts.GetComponent<Text>().text = specials[i];
                 var temp_posi = ts.GetComponent<RectTransform>().position;
-                temp_posi.y -= 60;
+                temp_posi.y -= 60 + 20 * i;
                 ts.GetComponent<RectTransform>().position = temp_posi;
                 dest_list.Add(ts);
             }

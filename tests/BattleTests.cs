@@ -248,8 +248,8 @@ public class BattleTests
     {
         Teams(new[] { "トレント" }, new[] { "ゾンビ", "マタンゴ" });
         SetSpeeds(9, 1, 1);
-        Mon("your_monster5").own_condition.Add("魔霧");
-        Mon("your_monster5").own_condi_count.Add(5);
+        Mon("your_monster5").own_condition.AddRange(new[] { "魔霧", "ノック" });
+        Mon("your_monster5").own_condi_count.AddRange(new[] { 5, 5 });
         Play.More("click battle_start");
         OwnTurn();
         Play.More("key DownArrow", "key DownArrow", "key DownArrow", "key Return", "wait 0.4");
@@ -262,6 +262,7 @@ public class BattleTests
         Assert.Contains("Canvas/detail_leader/full_special: 状態異常:", screen);
         Assert.Contains("Canvas/detail_leader/full_cont/condition_row(Clone): 魔霧", screen);
         Assert.Contains("Canvas/detail_leader/detail_special: 毎ターン1ダメージを受ける", screen);
+        Assert.Equal(2, Engine.SceneObjects().Where(g => g.name == "condition_row(Clone)").Select(g => g.transform.position.y).Distinct().Count());
         Play.More("key Escape", "wait 0.1");
         Assert.Null(GameObject.Find("condition_row(Clone)"));
         Assert.True(Turns.select_window.activeSelf);
