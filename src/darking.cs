@@ -34,7 +34,7 @@ public class darking : MonoBehaviour
       }
       else
       {
-         // Runs every frame after the wait, re-setting white each time.
+         // Runs once after the wait: resets white, then stops.
          if (skill_System.Mown >= skill_System.my_monsters.Count)
          {
             skill_System.your_monsters[skill_System.Mown - skill_System.my_monsters.Count].GetComponentInChildren<SpriteRenderer>().color = new Color(255, 255, 255);
@@ -43,6 +43,7 @@ public class darking : MonoBehaviour
          {
             skill_System.my_monsters[skill_System.Mown].GetComponentInChildren<SpriteRenderer>().color = new Color(255, 255, 255);
          }
+         enabled = false;
       }
 
    }

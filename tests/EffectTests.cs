@@ -47,6 +47,9 @@ public class EffectTests
         Assert.Equal(new Color(255, 0, 255), sprite.color);
         Play.More("wait 2.1");
         Assert.Equal(new Color(255, 255, 255), sprite.color);
+        sprite.color = new Color(1, 0, 0);
+        Play.More("wait 0.1");
+        Assert.Equal(new Color(1, 0, 0), sprite.color);
     }
 
     [Fact]
