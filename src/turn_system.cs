@@ -1134,7 +1134,7 @@ public class turn_system : MonoBehaviour
         if (use_mp <= 0 && full_mp <= 0)
         {
             //MPが存在しない場合
-            xY = Mathf.Pow(0.25f, 15f / full_mp);
+            xY = 0.25f;
         }
 
 

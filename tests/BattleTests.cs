@@ -504,12 +504,16 @@ public class BattleTests
     [Fact]
     public void EnemyWeighsASkillByWhatItCosts()
     {
-        Teams(new[] { "トレント" }, new[] { "球型機械" });
+        Teams(new[] { "トレント" }, new[] { "球型機械", "魔界虫" });
         Turns.my_monsters = Engine.SceneObjects().Where(g => g.tag == "my_monster").ToList();
         Turns.your_monsters = Engine.SceneObjects().Where(g => g.tag == "your_monster").ToList();
         Turns.speed_lunk = new List<int> { 1 };
         monster data = Play.Data;
         Mon("your_monster4").own_status["魔力量"] = 15;
         Assert.Equal(0f, Turns.use_choice_system(data.skill_need[data.skills.IndexOf("スパーク")], 2));
+
+        Turns.speed_lunk = new List<int> { 2 };
+        Mon("your_monster5").own_status["魔力量"] = 0;
+        Assert.True(float.IsFinite(Turns.use_choice_system(data.skill_need[data.skills.IndexOf("タックル")], 0)));
     }
 }
