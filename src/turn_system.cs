@@ -239,7 +239,7 @@ public class turn_system : MonoBehaviour
                             ds.GetComponent<RectTransform>().SetParent(canvas.transform);
 
                             ds.GetComponent<Text>().text = "1";
-                            ds.GetComponent<Text>().color = new Color(78f, 255f, 0f);
+                            ds.GetComponent<Text>().color = new Color(78f/255f, 255f/255f, 0f);
 
                             Vector3 dr = ds.GetComponent<RectTransform>().transform.position;
                             dr.x = dr.x + Random.Range(-20f, 20f);
@@ -342,7 +342,7 @@ public class turn_system : MonoBehaviour
                         Dposition.y += Screen.height / 2;
                         ds.GetComponent<RectTransform>().SetParent(canvas.transform);
 
-                        ds.GetComponent<Text>().color = new Color(78f, 255f, 0f);
+                        ds.GetComponent<Text>().color = new Color(78f/255f, 255f/255f, 0f);
                         ds.GetComponent<Text>().text = "15";
 
                         Vector3 dr = ds.GetComponent<RectTransform>().transform.position;
@@ -378,7 +378,7 @@ public class turn_system : MonoBehaviour
                             Dposition.y += Screen.height / 2;
                             ds.GetComponent<RectTransform>().SetParent(canvas.transform);
 
-                            ds.GetComponent<Text>().color = new Color(78f, 255f, 0f);
+                            ds.GetComponent<Text>().color = new Color(78f/255f, 255f/255f, 0f);
                             ds.GetComponent<Text>().text = "1";
 
                             Vector3 dr = ds.GetComponent<RectTransform>().transform.position;
@@ -477,7 +477,7 @@ public class turn_system : MonoBehaviour
                             ds.GetComponent<RectTransform>().SetParent(canvas.transform);
 
                             ds.GetComponent<Text>().text = "1";
-                            ds.GetComponent<Text>().color = new Color(78f, 255f, 0f);
+                            ds.GetComponent<Text>().color = new Color(78f/255f, 255f/255f, 0f);
 
                             Vector3 dr = ds.GetComponent<RectTransform>().transform.position;
                             dr.x = dr.x + Random.Range(-20f, 20f);
@@ -572,7 +572,7 @@ public class turn_system : MonoBehaviour
                         Dposition.y += Screen.height / 2;
                         ds.GetComponent<RectTransform>().SetParent(canvas.transform);
 
-                        ds.GetComponent<Text>().color = new Color(78f, 255f, 0f);
+                        ds.GetComponent<Text>().color = new Color(78f/255f, 255f/255f, 0f);
                         ds.GetComponent<Text>().text = "15";
 
                         Vector3 dr = ds.GetComponent<RectTransform>().transform.position;
@@ -606,7 +606,7 @@ public class turn_system : MonoBehaviour
                             Dposition.y += Screen.height / 2;
                             ds.GetComponent<RectTransform>().SetParent(canvas.transform);
 
-                            ds.GetComponent<Text>().color = new Color(78f, 255f, 0f);
+                            ds.GetComponent<Text>().color = new Color(78f/255f, 255f/255f, 0f);
                             ds.GetComponent<Text>().text = "1";
 
                             Vector3 dr = ds.GetComponent<RectTransform>().transform.position;
