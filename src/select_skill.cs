@@ -121,6 +121,7 @@ public class select_skill : MonoBehaviour
          // Escape returns to the top menu without using anything and re-enables its input.
          if (Input.GetKeyDown(KeyCode.Escape) && turnSystem.from_cool_time <= 0)
          {
+            commands[Scommand].GetComponent<Text>().color = black;
             detail_text.GetComponent<Text>().text = "";
             detail.SetActive(false);
 
