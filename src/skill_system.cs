@@ -219,9 +219,10 @@ public class skill_system : MonoBehaviour
                 if(UnityEngine.Random.Range(0,100)<(int)conditions[co]["persents"]&& target_status.own_condition.IndexOf((string)conditions[co]["type"])<0){
                     target_status.own_condition.Add((string)conditions[co]["type"]);
                     target_status.own_condi_count.Add((int)conditions[co]["time"]);
-                    // The screen position is taken now and captured by the callback, because the
-                    // asset loads asynchronously.
+                    // The screen position and the number of statuses held are taken now and
+                    // captured by the callback, because the asset loads asynchronously.
                     Vector3 this_screen_posi = turnSystem.camera.WorldToScreenPoint(target_status.gameObject.transform.position);
+                    int held = target_status.own_condition.Count;
                     Addressables.LoadAsset<GameObject>((string)conditions[co]["type"]).Completed += (op) => {
                         GameObject condiObj = Instantiate(op.Result,this_screen_posi,this.transform.rotation);
                         target_status.condi_objs.Add(condiObj);
@@ -230,7 +231,7 @@ public class skill_system : MonoBehaviour
                         Vector3 setPos = condiObj.GetComponent<RectTransform>().transform.position;
                         // Each new icon is shifted right by 25 units per status already held. The
                         // 1370 by 599 reference size scales the offset to the current screen.
-                        setPos.x -= (25 * target_status.gameObject.transform.localScale.x - (target_status.own_condition.Count-1)*25)/1370 * Screen.width;
+                        setPos.x -= (25 * target_status.gameObject.transform.localScale.x - (held-1)*25)/1370 * Screen.width;
                         setPos.y -= 25f * target_status.gameObject.transform.localScale.y / 599f * Screen.height;
                         condiObj.GetComponent<RectTransform>().transform.position = setPos;
                     };
