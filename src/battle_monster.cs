@@ -193,7 +193,7 @@ public class battle_monster : MonoBehaviour
             //回転の設定
             Quaternion rota;
             rota = moninst.transform.rotation;
-            rota.x = 180;
+            rota = Quaternion.Euler(new Vector3(180, 0, 0)) * rota;
             moninst.transform.rotation = rota;
 
             //画像をロードして適応
