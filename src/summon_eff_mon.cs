@@ -56,7 +56,8 @@ public class summon_eff_mon : MonoBehaviour
             }
             if(dest_des.Count > 0)
             {
-                for(int i = 0;i < dest_des.Count;i++)
+                // Highest index first, so each removal leaves the lower indices in place.
+                for(int i = dest_des.Count - 1;i >= 0;i--)
                 {
                     // Removal only drops the entry from the list; the object itself stays in the
                     // scene.
