@@ -1131,7 +1131,7 @@ public class turn_system : MonoBehaviour
             xY = Mathf.Pow(use_mp / full_mp, 15f / full_mp);
         }
 
-        if (use_mp <= 0 && full_mp <= 0)
+        if (full_mp <= 0)
         {
             //MPが存在しない場合
             xY = 0.25f;

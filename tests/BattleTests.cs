@@ -499,6 +499,8 @@ public class BattleTests
         string output = Play.More("click battle_start", "wait 8");
         Assert.DoesNotContain("Exception", output);
         Assert.Contains("ゾンビの攻撃!", Log);
+        // 石の精霊 acts first: attack, ロック (unaffordable), then 魔力回復, its own 1 scaled up by what ロック would give.
+        Assert.True(float.Parse(output.Split('\n').Where(l => l.StartsWith("それぞれ")).ElementAt(2)[4..]) > 1, output);
     }
 
     [Fact]
