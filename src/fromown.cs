@@ -17,7 +17,6 @@ public class fromown : MonoBehaviour
    void Start()
    {
       main_datas = GameObject.Find("main_system");
-      turn_system loger = main_datas.GetComponent<turn_system>();
       skill_system skill_System = main_datas.GetComponent<skill_system>();
       if (skill_System.Mown >= skill_System.my_monsters.Count)
       {

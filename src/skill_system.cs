@@ -293,9 +293,6 @@ public class skill_system : MonoBehaviour
                 target_status.own_status[key]+=Mathf.RoundToInt(damage);
                 Vector3 damagePos =  turnSystem.camera.WorldToScreenPoint(target_status.gameObject.transform.position);
                 GameObject damageObj = Instantiate(turnSystem.damage,damagePos,this.transform.rotation);
-                Vector3 changepos = damageObj.GetComponent<RectTransform>().transform.position;
-                changepos.x += Screen.width/2;
-                changepos.y += Screen.height/2;
                 damageObj.GetComponent<RectTransform>().SetParent(turnSystem.canvas.transform);
                 damageObj.GetComponent<Text>().color = new Color32(78,255,0,255);
                 damageObj.GetComponent<Text>().text = Mathf.Abs(Mathf.FloorToInt(Mathf.RoundToInt(damage))).ToString();
@@ -312,9 +309,6 @@ public class skill_system : MonoBehaviour
                     target_status.own_status[key]+=Mathf.RoundToInt(damage);
                     Vector3 damagePos =  turnSystem.camera.WorldToScreenPoint(target_status.gameObject.transform.position);
                     GameObject damageObj = Instantiate(turnSystem.damage,damagePos,this.transform.rotation);
-                    Vector3 changepos = damageObj.GetComponent<RectTransform>().transform.position;
-                    changepos.x += Screen.width/2;
-                    changepos.y += Screen.height/2;
                     damageObj.GetComponent<RectTransform>().SetParent(turnSystem.canvas.transform);
                     damageObj.GetComponent<Text>().text = Mathf.Abs(Mathf.FloorToInt(Mathf.RoundToInt(damage))).ToString();
                     Vector3 pos = damageObj.GetComponent<RectTransform>().transform.position;
@@ -497,20 +491,20 @@ public class skill_system : MonoBehaviour
                         // The prefab's own position is added as an offset from the anchor monster.
                         Addressables.LoadAsset<GameObject>(SKeffects[skill_number][i]["エフェクト名"]).Completed += (op) => {
                             if(Mown >= my_monsters.Count){
-                            GameObject made_effect=Instantiate(op.Result,your_monsters[Mown - my_monsters.Count].transform.position + op.Result.transform.transform.position,op.Result.transform.rotation);
+                            Instantiate(op.Result,your_monsters[Mown - my_monsters.Count].transform.position + op.Result.transform.position,op.Result.transform.rotation);
                             }
                             else{
-                                GameObject made_effect=Instantiate(op.Result,my_monsters[Mown].transform.position + op.Result.transform.transform.position,op.Result.transform.rotation);
+                                Instantiate(op.Result,my_monsters[Mown].transform.position + op.Result.transform.position,op.Result.transform.rotation);
                             }
                         };
                         break;
                     case "target":
                         Addressables.LoadAsset<GameObject>(SKeffects[skill_number][i]["エフェクト名"]).Completed += (op) => {
                             if(Mtarget >= my_monsters.Count){
-                            GameObject made_effect=Instantiate(op.Result,your_monsters[Mtarget - my_monsters.Count].transform.position + op.Result.transform.transform.position,op.Result.transform.rotation);
+                            Instantiate(op.Result,your_monsters[Mtarget - my_monsters.Count].transform.position + op.Result.transform.position,op.Result.transform.rotation);
                             }
                             else{
-                                GameObject made_effect=Instantiate(op.Result,my_monsters[Mtarget].transform.position + op.Result.transform.transform.position,op.Result.transform.rotation);
+                                Instantiate(op.Result,my_monsters[Mtarget].transform.position + op.Result.transform.position,op.Result.transform.rotation);
                             }
                         };
                         break;
@@ -524,10 +518,10 @@ public class skill_system : MonoBehaviour
                         }
                         Addressables.LoadAsset<GameObject>(SKeffects[skill_number][i]["エフェクト名"]).Completed += (op) => {
                             if(team){
-                            GameObject made_effect=Instantiate(op.Result,your_center.transform);
+                            Instantiate(op.Result,your_center.transform);
                             }
                             else{
-                                GameObject made_effect=Instantiate(op.Result,my_center.transform);
+                                Instantiate(op.Result,my_center.transform);
                             }
                         };
                         break;

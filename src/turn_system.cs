@@ -233,9 +233,6 @@ public class turn_system : MonoBehaviour
                             Vector3 ps = camera.WorldToScreenPoint(i.gameObject.transform.position);
                             var ds = Instantiate(damage, ps, transform.rotation);
 
-                            Vector3 Dposition = ds.GetComponent<RectTransform>().transform.position;
-                            Dposition.x += Screen.width / 2;
-                            Dposition.y += Screen.height / 2;
                             ds.GetComponent<RectTransform>().SetParent(canvas.transform);
 
                             ds.GetComponent<Text>().text = "1";
@@ -267,9 +264,6 @@ public class turn_system : MonoBehaviour
                             Vector3 ps = camera.WorldToScreenPoint(i.gameObject.transform.position);
                             var ds = Instantiate(damage, ps, transform.rotation);
 
-                            Vector3 Dposition = ds.GetComponent<RectTransform>().transform.position;
-                            Dposition.x += Screen.width / 2;
-                            Dposition.y += Screen.height / 2;
                             ds.GetComponent<RectTransform>().SetParent(canvas.transform);
 
                             ds.GetComponent<Text>().text = "1";
@@ -337,9 +331,6 @@ public class turn_system : MonoBehaviour
                         Vector3 ps = camera.WorldToScreenPoint(mine.gameObject.transform.position);
                         var ds = Instantiate(damage, ps, transform.rotation);
 
-                        Vector3 Dposition = ds.GetComponent<RectTransform>().transform.position;
-                        Dposition.x += Screen.width / 2;
-                        Dposition.y += Screen.height / 2;
                         ds.GetComponent<RectTransform>().SetParent(canvas.transform);
 
                         ds.GetComponent<Text>().color = new Color(78f/255f, 255f/255f, 0f);
@@ -373,9 +364,6 @@ public class turn_system : MonoBehaviour
                             Vector3 ps = camera.WorldToScreenPoint(mine.gameObject.transform.position);
                             var ds = Instantiate(damage, ps, transform.rotation);
 
-                            Vector3 Dposition = ds.GetComponent<RectTransform>().transform.position;
-                            Dposition.x += Screen.width / 2;
-                            Dposition.y += Screen.height / 2;
                             ds.GetComponent<RectTransform>().SetParent(canvas.transform);
 
                             ds.GetComponent<Text>().color = new Color(78f/255f, 255f/255f, 0f);
@@ -471,9 +459,6 @@ public class turn_system : MonoBehaviour
                             Vector3 ps = camera.WorldToScreenPoint(i.gameObject.transform.position);
                             var ds = Instantiate(damage, ps, transform.rotation);
 
-                            Vector3 Dposition = ds.GetComponent<RectTransform>().transform.position;
-                            Dposition.x += Screen.width / 2;
-                            Dposition.y += Screen.height / 2;
                             ds.GetComponent<RectTransform>().SetParent(canvas.transform);
 
                             ds.GetComponent<Text>().text = "1";
@@ -505,9 +490,6 @@ public class turn_system : MonoBehaviour
                             Vector3 ps = camera.WorldToScreenPoint(i.gameObject.transform.position);
                             var ds = Instantiate(damage, ps, transform.rotation);
 
-                            Vector3 Dposition = ds.GetComponent<RectTransform>().transform.position;
-                            Dposition.x += Screen.width / 2;
-                            Dposition.y += Screen.height / 2;
                             ds.GetComponent<RectTransform>().SetParent(canvas.transform);
 
                             ds.GetComponent<Text>().text = "1";
@@ -567,9 +549,6 @@ public class turn_system : MonoBehaviour
                         Vector3 ps = camera.WorldToScreenPoint(enemy.gameObject.transform.position);
                         var ds = Instantiate(damage, ps, transform.rotation);
 
-                        Vector3 Dposition = ds.GetComponent<RectTransform>().transform.position;
-                        Dposition.x += Screen.width / 2;
-                        Dposition.y += Screen.height / 2;
                         ds.GetComponent<RectTransform>().SetParent(canvas.transform);
 
                         ds.GetComponent<Text>().color = new Color(78f/255f, 255f/255f, 0f);
@@ -601,9 +580,6 @@ public class turn_system : MonoBehaviour
                             Vector3 ps = camera.WorldToScreenPoint(enemy.gameObject.transform.position);
                             var ds = Instantiate(damage, ps, transform.rotation);
 
-                            Vector3 Dposition = ds.GetComponent<RectTransform>().transform.position;
-                            Dposition.x += Screen.width / 2;
-                            Dposition.y += Screen.height / 2;
                             ds.GetComponent<RectTransform>().SetParent(canvas.transform);
 
                             ds.GetComponent<Text>().color = new Color(78f/255f, 255f/255f, 0f);
@@ -1810,9 +1786,6 @@ public class turn_system : MonoBehaviour
                 Vector3 ps = camera.WorldToScreenPoint(your_monsters[tg].transform.position);
                 var ds = Instantiate(damage, ps, transform.rotation);
 
-                Vector3 Dposition = ds.GetComponent<RectTransform>().transform.position;
-                Dposition.x += Screen.width / 2;
-                Dposition.y += Screen.height / 2;
                 ds.GetComponent<RectTransform>().transform.parent = canvas.transform;
                 ds.GetComponent<Text>().text = "" + Mathf.RoundToInt(recomm);
 
@@ -1831,9 +1804,6 @@ public class turn_system : MonoBehaviour
                 Vector3 ps = camera.WorldToScreenPoint(your_monsters[tg].transform.position);
                 var ds = Instantiate(damage, ps, transform.rotation);
 
-                Vector3 Dposition = ds.GetComponent<RectTransform>().transform.position;
-                Dposition.x += Screen.width / 2;
-                Dposition.y += Screen.height / 2;
                 ds.GetComponent<RectTransform>().transform.parent = canvas.transform;
                 ds.GetComponent<Text>().text = "0";
                 
@@ -1885,9 +1855,6 @@ public class turn_system : MonoBehaviour
                 Vector3 ps = camera.WorldToScreenPoint(my_monsters[tg].transform.position);
                 var ds = Instantiate(damage, ps, transform.rotation);
 
-                Vector3 Dposition = ds.GetComponent<RectTransform>().transform.position;
-                Dposition.x += Screen.width / 2;
-                Dposition.y += Screen.height / 2;
                 ds.GetComponent<RectTransform>().SetParent(canvas.transform);
                 ds.GetComponent<Text>().text = "" + Mathf.RoundToInt(recomm);
 
@@ -1905,9 +1872,6 @@ public class turn_system : MonoBehaviour
                 Vector3 ps = camera.WorldToScreenPoint(my_monsters[tg].transform.position);
                 var ds = Instantiate(damage, ps, transform.rotation);
 
-                Vector3 Dposition = ds.GetComponent<RectTransform>().transform.position;
-                Dposition.x += Screen.width / 2;
-                Dposition.y += Screen.height / 2;
                 ds.GetComponent<RectTransform>().SetParent(canvas.transform);
                 ds.GetComponent<Text>().text = "0";
 
