@@ -485,7 +485,7 @@ public partial class recipe_leader : MonoBehaviour
                 break;
             }
             int box1 = Random.Range(0, can_powerup.Count);
-            Hashtable box3 = (Hashtable)monster_data.powerup_status[monster_data.powerups.IndexOf((string)can_powerup[box1]["up"])];
+            Hashtable box3 = monster_data.powerup_status[monster_data.powerups.IndexOf((string)can_powerup[box1]["up"])];
             for (int j = 0; j < ((List<string>)monster_data.powerup_status[monster_data.powerups.IndexOf((string)can_powerup[box1]["up"])]["materials"]).Count; j += 2) // 消費物
             {
                 int box2 = int.Parse(((List<string>)monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[monster_data.ene_mons[(int)can_powerup[box1]["i"]]][(int)can_powerup[box1]["j"]])]["materials"])[j + 1]);

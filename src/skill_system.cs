@@ -295,7 +295,7 @@ public class skill_system : MonoBehaviour
                 GameObject damageObj = Instantiate(turnSystem.damage,damagePos,this.transform.rotation);
                 damageObj.GetComponent<RectTransform>().SetParent(turnSystem.canvas.transform);
                 damageObj.GetComponent<Text>().color = new Color32(78,255,0,255);
-                damageObj.GetComponent<Text>().text = Mathf.Abs(Mathf.FloorToInt(Mathf.RoundToInt(damage))).ToString();
+                damageObj.GetComponent<Text>().text = Mathf.Abs(Mathf.RoundToInt(damage)).ToString();
                 Vector3 pos = damageObj.GetComponent<RectTransform>().transform.position;
                 pos.x += Random.Range(-20f,20f);
                 pos.y += Random.Range(-20f,20f);
@@ -310,7 +310,7 @@ public class skill_system : MonoBehaviour
                     Vector3 damagePos =  turnSystem.camera.WorldToScreenPoint(target_status.gameObject.transform.position);
                     GameObject damageObj = Instantiate(turnSystem.damage,damagePos,this.transform.rotation);
                     damageObj.GetComponent<RectTransform>().SetParent(turnSystem.canvas.transform);
-                    damageObj.GetComponent<Text>().text = Mathf.Abs(Mathf.FloorToInt(Mathf.RoundToInt(damage))).ToString();
+                    damageObj.GetComponent<Text>().text = Mathf.Abs(Mathf.RoundToInt(damage)).ToString();
                     Vector3 pos = damageObj.GetComponent<RectTransform>().transform.position;
                     pos.x += Random.Range(-20f,20f);
                     pos.y += Random.Range(-20f,20f);

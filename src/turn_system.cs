@@ -212,8 +212,8 @@ public class turn_system : MonoBehaviour
                                     // Example: 攻撃力 40 at value 100 with keep_wood 150 gives
                                     // round(40 / 100 × 150) = 60. Values are rounded to whole
                                     // numbers on every pass. 属性 and 大きさ are left unscaled.
-                                    mine.GetComponent<mon_status>().own_status[keep_all[j]] = Mathf.RoundToInt((float)mine.GetComponent<mon_status>().own_status[keep_all[j]] / mine.GetComponent<mon_status>().value * keep_wood);
-                                    mine.GetComponent<mon_status>().max_status[keep_all[j]] = Mathf.RoundToInt((float)mine.GetComponent<mon_status>().max_status[keep_all[j]] / mine.GetComponent<mon_status>().value * keep_wood);
+                                    mine.GetComponent<mon_status>().own_status[keep_all[j]] = Mathf.RoundToInt(mine.GetComponent<mon_status>().own_status[keep_all[j]] / mine.GetComponent<mon_status>().value * keep_wood);
+                                    mine.GetComponent<mon_status>().max_status[keep_all[j]] = Mathf.RoundToInt(mine.GetComponent<mon_status>().max_status[keep_all[j]] / mine.GetComponent<mon_status>().value * keep_wood);
                                 }
                             }
                             // value must be updated after the loop, so the next rescale divides by
@@ -440,8 +440,8 @@ public class turn_system : MonoBehaviour
                             {
                                 if (keep_all[j] != "属性" && keep_all[j] != "大きさ")
                                 {
-                                    enemy.GetComponent<mon_status>().own_status[keep_all[j]] = Mathf.RoundToInt((float)enemy.GetComponent<mon_status>().own_status[keep_all[j]] / enemy.GetComponent<mon_status>().value * keep_wood);
-                                    enemy.GetComponent<mon_status>().max_status[keep_all[j]] = Mathf.RoundToInt((float)enemy.GetComponent<mon_status>().max_status[keep_all[j]] / enemy.GetComponent<mon_status>().value * keep_wood);
+                                    enemy.GetComponent<mon_status>().own_status[keep_all[j]] = Mathf.RoundToInt(enemy.GetComponent<mon_status>().own_status[keep_all[j]] / enemy.GetComponent<mon_status>().value * keep_wood);
+                                    enemy.GetComponent<mon_status>().max_status[keep_all[j]] = Mathf.RoundToInt(enemy.GetComponent<mon_status>().max_status[keep_all[j]] / enemy.GetComponent<mon_status>().value * keep_wood);
                                 }
                             }
                             enemy.GetComponent<mon_status>().value = keep_wood;
@@ -1153,9 +1153,9 @@ public class turn_system : MonoBehaviour
                             }
                             else
                             {
-                                if (heal_check < (((int)i.GetComponent<mon_status>().max_status["体力"]) - ((int)i.GetComponent<mon_status>().own_status["体力"]) + heal_important))
+                                if (heal_check < (i.GetComponent<mon_status>().max_status["体力"] - i.GetComponent<mon_status>().own_status["体力"] + heal_important))
                                 {
-                                    heal_check = (((int)i.GetComponent<mon_status>().max_status["体力"]) - ((int)i.GetComponent<mon_status>().own_status["体力"]) + heal_important);
+                                    heal_check = (i.GetComponent<mon_status>().max_status["体力"] - i.GetComponent<mon_status>().own_status["体力"] + heal_important);
                                 }
                             }
                         }
@@ -1170,9 +1170,9 @@ public class turn_system : MonoBehaviour
                             }
                             else
                             {
-                                if (heal_check < ((float)i.GetComponent<mon_status>().max_status["体力"] - (int)(i.GetComponent<mon_status>().own_status["体力"])) + heal_important)
+                                if (heal_check < ((float)i.GetComponent<mon_status>().max_status["体力"] - i.GetComponent<mon_status>().own_status["体力"]) + heal_important)
                                 {
-                                    heal_check = ((float)i.GetComponent<mon_status>().max_status["体力"] - (int)(i.GetComponent<mon_status>().own_status["体力"]) + heal_important);
+                                    heal_check = ((float)i.GetComponent<mon_status>().max_status["体力"] - i.GetComponent<mon_status>().own_status["体力"] + heal_important);
                                 }
                             }
                         }
@@ -1217,7 +1217,7 @@ public class turn_system : MonoBehaviour
                             }
                             else
                             {
-                                heal_check_all += (((int)i.GetComponent<mon_status>().max_status["体力"]) - ((int)i.GetComponent<mon_status>().own_status["体力"]));
+                                heal_check_all += (i.GetComponent<mon_status>().max_status["体力"] - i.GetComponent<mon_status>().own_status["体力"]);
                             }
                         }
                         else
@@ -1228,7 +1228,7 @@ public class turn_system : MonoBehaviour
                             }
                             else
                             {
-                                heal_check_all += (((int)i.GetComponent<mon_status>().max_status["体力"]) - ((int)i.GetComponent<mon_status>().own_status["体力"]));
+                                heal_check_all += (i.GetComponent<mon_status>().max_status["体力"] - i.GetComponent<mon_status>().own_status["体力"]);
                             }
                         }
                     }
@@ -1262,7 +1262,7 @@ public class turn_system : MonoBehaviour
                         return 0f;
                     }else if (check.ContainsKey("val_cha"))
                     {
-                        if ((float)(check["value"]) < ((float)your_monsters[speed_lunk[0] - my_monsters.Count].GetComponent<mon_status>().max_status["体力"] - (float)your_monsters[speed_lunk[0] - my_monsters.Count].GetComponent<mon_status>().own_status["体力"]))
+                        if ((float)(check["value"]) < (your_monsters[speed_lunk[0] - my_monsters.Count].GetComponent<mon_status>().max_status["体力"] - your_monsters[speed_lunk[0] - my_monsters.Count].GetComponent<mon_status>().own_status["体力"]))
                         {
                             if ((float)((Hashtable)check["uses"])["mp"] > your_monsters[speed_lunk[0] - my_monsters.Count].GetComponent<mon_status>().own_status["魔力量"])
                             {
@@ -1283,15 +1283,15 @@ public class turn_system : MonoBehaviour
                             if ((float)((Hashtable)check["uses"])["mp"] > your_monsters[speed_lunk[0] - my_monsters.Count].GetComponent<mon_status>().own_status["魔力量"])
                             {
                                 //* one_mp の値返すことでmpの減少を抑え込もうとする
-                                if ((float)((Hashtable)check["uses"])["mp"] > 0 && (skill_lunk((float)((Hashtable)check["uses"])["mp"], your_monsters[speed_lunk[0] - my_monsters.Count].GetComponent<mon_status>().own_status["魔力量"], (((float)your_monsters[speed_lunk[0] - my_monsters.Count].GetComponent<mon_status>().max_status["体力"]) - ((float)your_monsters[speed_lunk[0] - my_monsters.Count].GetComponent<mon_status>().own_status["体力"])) * 2f, 1f) / (float)((Hashtable)check["uses"])["mp"]) > one_mp)
+                                if ((float)((Hashtable)check["uses"])["mp"] > 0 && (skill_lunk((float)((Hashtable)check["uses"])["mp"], your_monsters[speed_lunk[0] - my_monsters.Count].GetComponent<mon_status>().own_status["魔力量"], (your_monsters[speed_lunk[0] - my_monsters.Count].GetComponent<mon_status>().max_status["体力"] - your_monsters[speed_lunk[0] - my_monsters.Count].GetComponent<mon_status>().own_status["体力"]) * 2f, 1f) / (float)((Hashtable)check["uses"])["mp"]) > one_mp)
                                 {
-                                    one_mp = skill_lunk((float)((Hashtable)check["uses"])["mp"], your_monsters[speed_lunk[0] - my_monsters.Count].GetComponent<mon_status>().own_status["魔力量"], (((float)your_monsters[speed_lunk[0] - my_monsters.Count].GetComponent<mon_status>().max_status["体力"]) - ((float)your_monsters[speed_lunk[0] - my_monsters.Count].GetComponent<mon_status>().own_status["体力"])) * 2f, 1f) / (float)((Hashtable)check["uses"])["mp"];
+                                    one_mp = skill_lunk((float)((Hashtable)check["uses"])["mp"], your_monsters[speed_lunk[0] - my_monsters.Count].GetComponent<mon_status>().own_status["魔力量"], (your_monsters[speed_lunk[0] - my_monsters.Count].GetComponent<mon_status>().max_status["体力"] - your_monsters[speed_lunk[0] - my_monsters.Count].GetComponent<mon_status>().own_status["体力"]) * 2f, 1f) / (float)((Hashtable)check["uses"])["mp"];
                                 }
                                 return 0f;
                             }
                             else
                             {
-                                return skill_lunk((float)((Hashtable)check["uses"])["mp"], your_monsters[speed_lunk[0] - my_monsters.Count].GetComponent<mon_status>().own_status["魔力量"], (((float)your_monsters[speed_lunk[0] - my_monsters.Count].GetComponent<mon_status>().max_status["体力"]) - ((float)your_monsters[speed_lunk[0] - my_monsters.Count].GetComponent<mon_status>().own_status["体力"])) * 2f, 1f);
+                                return skill_lunk((float)((Hashtable)check["uses"])["mp"], your_monsters[speed_lunk[0] - my_monsters.Count].GetComponent<mon_status>().own_status["魔力量"], (your_monsters[speed_lunk[0] - my_monsters.Count].GetComponent<mon_status>().max_status["体力"] - your_monsters[speed_lunk[0] - my_monsters.Count].GetComponent<mon_status>().own_status["体力"]) * 2f, 1f);
                             }
                         }
                     }
