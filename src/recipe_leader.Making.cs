@@ -15,35 +15,35 @@ public partial class recipe_leader : MonoBehaviour
         if(mode == "monster"){
             for (int i = 0; i < recipe_material.Count; i++)
             {
-                bool box_1 = true;
-                int plas = 1;
+                bool can_make = true;
+                int amount = 1;
                 if(monster_data.my_mons.IndexOf(monster_data.mons.IndexOf(recipe_finish[i])) >= 0){
-                    box_1 = false;
+                    can_make = false;
                 }
                 for (int j = 0; j < recipe_material[i].Count; j++)
                 {
                     // A material entry containing "x" is a quantity marker whose second
                     // space-separated token is the count. It applies only to the next material,
-                    // and plas resets to 1 after every material.
+                    // and amount resets to 1 after every material.
                     if(recipe_material[i][j].IndexOf("x") >= 0){
-                        plas = int.Parse(recipe_material[i][j].Split(' ')[1]);
+                        amount = int.Parse(recipe_material[i][j].Split(' ')[1]);
                         continue;   
                     }
                     // The material's card-name index is mapped to its slot in the owned-card list.
                     // A card that is missing, or short of the required count, rejects the recipe.
                     if (monster_data.mycards.IndexOf(keep_cards_data.name.IndexOf(recipe_material[i][j])) >= 0) { // リストで指定したカードが手元にあるか
-                        if (monster_data.mycards_count[monster_data.mycards.IndexOf(keep_cards_data.name.IndexOf(recipe_material[i][j]))] < plas)
+                        if (monster_data.mycards_count[monster_data.mycards.IndexOf(keep_cards_data.name.IndexOf(recipe_material[i][j]))] < amount)
                         {
-                            box_1 = false;
+                            can_make = false;
                         }
                     }
                     else
                     {
-                        box_1 = false;
+                        can_make = false;
                     }
-                    plas = 1;
+                    amount = 1;
                 }
-                if (box_1)
+                if (can_make)
                 {
                     GameObject text = Instantiate(recipe_text, recipe_board.transform);
                     text.transform.position = text_of;
@@ -60,13 +60,13 @@ public partial class recipe_leader : MonoBehaviour
                     make_of.x -= 60;
                     detail.GetComponent<RectTransform>().transform.position = make_of;
                     make_of.x += 60;
-                    look_status box_Status = detail.GetComponent<look_status>();
-                    box_Status.keep_str = "";
-                    box_Status.number = i;
+                    look_status detail_status = detail.GetComponent<look_status>();
+                    detail_status.keep_str = "";
+                    detail_status.number = i;
 
-                    Text box = text.GetComponent<Text>();
+                    Text label = text.GetComponent<Text>();
 
-                    string box_text = "";
+                    string recipe_line = "";
                     for (int j = 0; j < recipe_material[i].Count; j++)
                     {
                         if (j + 1 < recipe_material[i].Count)
@@ -77,33 +77,33 @@ public partial class recipe_leader : MonoBehaviour
                             if(recipe_material[i][j].IndexOf("x") >= 0){
                                if (j + 2 < recipe_material[i].Count)
                                 {
-                                    box_text += recipe_material[i][j+1] + recipe_material[i][j] + " + ";
+                                    recipe_line += recipe_material[i][j+1] + recipe_material[i][j] + " + ";
                                     j += 1;
                                 }else{
-                                    box_text += recipe_material[i][j+1] + recipe_material[i][j];
+                                    recipe_line += recipe_material[i][j+1] + recipe_material[i][j];
                                     j += 1;
                                 } 
                             }else{
-                                box_text += recipe_material[i][j] + " + ";
+                                recipe_line += recipe_material[i][j] + " + ";
                             }
                         }else{
                             if(recipe_material[i][j].IndexOf("x") >= 0){
-                                box_text += recipe_material[i][j+1] + recipe_material[i][j];
+                                recipe_line += recipe_material[i][j+1] + recipe_material[i][j];
                                 j += 1;
                             }else{
-                                box_text += recipe_material[i][j]; 
+                                recipe_line += recipe_material[i][j]; 
                             }
                         }
                     }
-                    box_text += " = " + recipe_finish[i];
+                    recipe_line += " = " + recipe_finish[i];
                     // Each listed recipe moves the next row 20 units down, counting from 20 below
                     // the top of the screen.
                     text_of.y -= 20; make_of.y -= 20;
                     
                     // recipe_change keeps a pair of texts per entry. Monster recipes fill the
                     // first slot and item recipes fill the second, with the other slot left empty.
-                    box.GetComponent<recipe_change>().texts.Add(box_text);
-                    box.GetComponent<recipe_change>().texts.Add("");
+                    label.GetComponent<recipe_change>().texts.Add(recipe_line);
+                    label.GetComponent<recipe_change>().texts.Add("");
                 }
             }
         }else{
@@ -111,31 +111,31 @@ public partial class recipe_leader : MonoBehaviour
             // item_recipe_material are marked as not makeable.
             for (int i = 0; i < recipe_material.Count; i++)
             {
-                bool box_1 = true;
-                int plas = 1;
+                bool can_make = true;
+                int amount = 1;
                 if(i < item_recipe_material.Count){
                     for (int j = 0; j < item_recipe_material[i].Count; j++)
                     {
                         if(item_recipe_material[i][j].IndexOf("x") >= 0){
-                            plas = int.Parse(item_recipe_material[i][j].Split(' ')[1]);
+                            amount = int.Parse(item_recipe_material[i][j].Split(' ')[1]);
                             continue;   
                         }
                         if (monster_data.mycards.IndexOf(keep_cards_data.name.IndexOf(item_recipe_material[i][j])) >= 0) { // リストで指定したカードが手元にあるか
-                            if (monster_data.mycards_count[monster_data.mycards.IndexOf(keep_cards_data.name.IndexOf(item_recipe_material[i][j]))] < plas)
+                            if (monster_data.mycards_count[monster_data.mycards.IndexOf(keep_cards_data.name.IndexOf(item_recipe_material[i][j]))] < amount)
                             {
-                                box_1 = false;
+                                can_make = false;
                             }
                         }
                         else
                         {
-                            box_1 = false;
+                            can_make = false;
                         }
-                        plas = 1;
+                        amount = 1;
                     }
                 }else{
-                    box_1 = false;
+                    can_make = false;
                 }
-                if (box_1)
+                if (can_make)
                 {
                     GameObject text = Instantiate(recipe_text, recipe_board.transform);
                     text.transform.position = text_of;
@@ -150,15 +150,15 @@ public partial class recipe_leader : MonoBehaviour
                     make_of.x -= 60;
                     detail.GetComponent<RectTransform>().transform.position = make_of;
                     make_of.x += 60;
-                    look_status box_Status = detail.GetComponent<look_status>();
+                    look_status detail_status = detail.GetComponent<look_status>();
                     // keep_str "N" marks the detail button as an item recipe, while "" marks a
                     // monster recipe.
-                    box_Status.keep_str = "N";
-                    box_Status.number = i;
+                    detail_status.keep_str = "N";
+                    detail_status.number = i;
 
-                    Text box = text.GetComponent<Text>();
+                    Text label = text.GetComponent<Text>();
 
-                    string box_text = "";
+                    string recipe_line = "";
                     if(i < item_recipe_material.Count){
                         for (int j = 0; j < item_recipe_material[i].Count; j++)
                         {
@@ -167,30 +167,30 @@ public partial class recipe_leader : MonoBehaviour
                                 if(item_recipe_material[i][j].IndexOf("x") >= 0){
                                     if (j + 2 < item_recipe_material[i].Count)
                                     {
-                                        box_text += item_recipe_material[i][j+1] + item_recipe_material[i][j] + " + ";
+                                        recipe_line += item_recipe_material[i][j+1] + item_recipe_material[i][j] + " + ";
                                         j += 1;
                                     }else{
-                                        box_text += item_recipe_material[i][j+1] + item_recipe_material[i][j];
+                                        recipe_line += item_recipe_material[i][j+1] + item_recipe_material[i][j];
                                         j += 1;
                                     } 
                                 }else{
-                                    box_text += item_recipe_material[i][j] + " + ";
+                                    recipe_line += item_recipe_material[i][j] + " + ";
                                 }
                             }else{
                                 if(item_recipe_material[i][j].IndexOf("x") >= 0){
-                                    box_text += item_recipe_material[i][j+1] + item_recipe_material[i][j];
+                                    recipe_line += item_recipe_material[i][j+1] + item_recipe_material[i][j];
                                     j += 1;
                                 }else{
-                                    box_text += item_recipe_material[i][j]; 
+                                    recipe_line += item_recipe_material[i][j]; 
                                 }
                             }
                         }
-                    box_text += " = " + item_recipe_finish[i];
+                    recipe_line += " = " + item_recipe_finish[i];
                     }
                     text_of.y -= 20; make_of.y -= 20;
                     
-                    box.GetComponent<recipe_change>().texts.Add("");
-                    box.GetComponent<recipe_change>().texts.Add(box_text);
+                    label.GetComponent<recipe_change>().texts.Add("");
+                    label.GetComponent<recipe_change>().texts.Add(recipe_line);
                 }
             }
         }
@@ -235,73 +235,73 @@ public partial class recipe_leader : MonoBehaviour
     public void make_ene_item(){ // アイテム作成
         cards_data keep_cards_data = GetComponent<cards_data>();
 
-        List<int> box_ls = new List<int>();
+        List<int> can_make_list = new List<int>();
 
-        int plas = 1;
+        int amount = 1;
         for (int i = 0; i < item_recipe_material.Count; i++)
         {
-            bool box_1 = true;
-            plas = 1;
+            bool can_make = true;
+            amount = 1;
             for (int j = 0; j < item_recipe_material[i].Count; j++)
             {
                 if(item_recipe_material[i][j].IndexOf("x") >= 0){
-                    plas = int.Parse(item_recipe_material[i][j].Split(' ')[1]);
+                    amount = int.Parse(item_recipe_material[i][j].Split(' ')[1]);
                     continue;   
                 }
 
                 if (monster_data.enecards.IndexOf(keep_cards_data.name.IndexOf(item_recipe_material[i][j])) >= 0)
                 { // リストで指定したカードが手元にあるか
-                    if (monster_data.enecards_count[monster_data.enecards.IndexOf(keep_cards_data.name.IndexOf(item_recipe_material[i][j]))] < plas)
+                    if (monster_data.enecards_count[monster_data.enecards.IndexOf(keep_cards_data.name.IndexOf(item_recipe_material[i][j]))] < amount)
                     {
-                        box_1 = false;
+                        can_make = false;
                     }
                 }
                 else
                 {
-                    box_1 = false;
+                    can_make = false;
                 }
-                plas = 1;
+                amount = 1;
             }
 
-            if (box_1){
-                box_ls.Add(i);
+            if (can_make){
+                can_make_list.Add(i);
             }
         }
 
-        // RTbox reports whether the enemy managed to craft an item this call.
-        if(box_ls.Count < 1){
-            RTbox = false;
+        // ene_item_made reports whether the enemy managed to craft an item this call.
+        if(can_make_list.Count < 1){
+            ene_item_made = false;
             return;
         }
 
         // The enemy picks uniformly among the item recipes it can afford, with no weighting.
-        int box_i = box_ls[Random.Range(0, box_ls.Count)];
-        plas = 1;
-        for (int i = 0; i < item_recipe_material[box_i].Count; i++)
+        int chosen = can_make_list[Random.Range(0, can_make_list.Count)];
+        amount = 1;
+        for (int i = 0; i < item_recipe_material[chosen].Count; i++)
         {
-            if(item_recipe_material[box_i][i].IndexOf("x") >= 0){
-                plas = int.Parse(item_recipe_material[box_i][i].Split(' ')[1]);
+            if(item_recipe_material[chosen][i].IndexOf("x") >= 0){
+                amount = int.Parse(item_recipe_material[chosen][i].Split(' ')[1]);
                 continue;
             }
 
             // Affordability was checked just above, so num is a valid slot and the count cannot
             // drop below zero.
-            int num = monster_data.enecards.IndexOf(keep_cards_data.name.IndexOf(item_recipe_material[box_i][i])); // 指定のカードを取得
-            monster_data.enecards_count[num] -= plas;
-            plas = 1;
+            int num = monster_data.enecards.IndexOf(keep_cards_data.name.IndexOf(item_recipe_material[chosen][i])); // 指定のカードを取得
+            monster_data.enecards_count[num] -= amount;
+            amount = 1;
         }
 
         // 消費完了
-        if (monster_data.ene_items.IndexOf(monster_data.items.IndexOf(item_recipe_finish[box_i])) == -1)
+        if (monster_data.ene_items.IndexOf(monster_data.items.IndexOf(item_recipe_finish[chosen])) == -1)
         {
-            monster_data.ene_items.Add(monster_data.items.IndexOf(item_recipe_finish[box_i]));
+            monster_data.ene_items.Add(monster_data.items.IndexOf(item_recipe_finish[chosen]));
             monster_data.ene_items_count.Add(1);
         }
         else
         {
-            monster_data.ene_items_count[monster_data.ene_items.IndexOf(monster_data.items.IndexOf(item_recipe_finish[box_i]))] += 1;
+            monster_data.ene_items_count[monster_data.ene_items.IndexOf(monster_data.items.IndexOf(item_recipe_finish[chosen]))] += 1;
         }
-        RTbox = true;
+        ene_item_made = true;
     }
 
     public void make_item(int num)
@@ -316,47 +316,47 @@ public partial class recipe_leader : MonoBehaviour
 
         cards_data keepCardsData = GetComponent<cards_data>();
         // まずはカードがそろっているかを確認する。
-        bool box1 = true;
+        bool can_make = true;
 
-        int plus = 1;
+        int amount = 1;
         for (int i = 0; i < item_recipe_material[num].Count; i++)
         {
             if(item_recipe_material[num][i].IndexOf("x") >= 0){
-                plus = int.Parse(item_recipe_material[num][i].Split(' ')[1]);
+                amount = int.Parse(item_recipe_material[num][i].Split(' ')[1]);
                 continue;
             }
             if (monster_data.mycards.IndexOf(keepCardsData.name.IndexOf(item_recipe_material[num][i])) >= 0)
             { // リストで指定したカードが手元にあるか
-                if (monster_data.mycards_count[monster_data.mycards.IndexOf(keepCardsData.name.IndexOf(item_recipe_material[num][i]))] < plus)
+                if (monster_data.mycards_count[monster_data.mycards.IndexOf(keepCardsData.name.IndexOf(item_recipe_material[num][i]))] < amount)
                 {
-                    box1 = false;
+                    can_make = false;
                 }
             }
             else
             {
-                box1 = false;
+                can_make = false;
             }
-            plus = 1;
+            amount = 1;
         }
 
 
         // Cards are removed only after every material has been confirmed, so a failed craft
         // consumes nothing.
-        if (box1)
+        if (can_make)
         {
             for (int i = 0; i < item_recipe_material[num].Count; i++)
             {
                 if(item_recipe_material[num][i].IndexOf("x") >= 0){
-                    plus = int.Parse(item_recipe_material[num][i].Split(' ')[1]);
+                    amount = int.Parse(item_recipe_material[num][i].Split(' ')[1]);
                     continue;
                 }
 
-                int box_i = monster_data.mycards.IndexOf(keepCardsData.name.IndexOf(item_recipe_material[num][i])); // 指定のカードを取得
-                monster_data.mycards_count[box_i] -= plus; // カードの枚数を減らす。
+                int slot = monster_data.mycards.IndexOf(keepCardsData.name.IndexOf(item_recipe_material[num][i])); // 指定のカードを取得
+                monster_data.mycards_count[slot] -= amount; // カードの枚数を減らす。
                 // Card UI objects are named "card" plus their slot in mycards, so this assumes the
                 // UI order matches the list order.
-                leader.transform.Find("card" + box_i).Find("Count").gameObject.GetComponent<Text>().text = "x" + monster_data.mycards_count[box_i]; // 減らした枚数を反映させる。
-                plus = 1;
+                leader.transform.Find("card" + slot).Find("Count").gameObject.GetComponent<Text>().text = "x" + monster_data.mycards_count[slot]; // 減らした枚数を反映させる。
+                amount = 1;
             }
             // 消費完了
             if (monster_data.my_items.IndexOf(monster_data.items.IndexOf(item_recipe_finish[num])) == -1)
@@ -365,8 +365,8 @@ public partial class recipe_leader : MonoBehaviour
                 monster_data.my_items_count.Add(1);
 
                 // New item cards go on a grid with one unit of spacing. The column comes from
-                // item_card_count and the row from item_card_count2.
-                Vector3 item_card_pos = new Vector3((itemcard.GetComponent<RectTransform>().sizeDelta.x * itemcard.GetComponent<RectTransform>().localScale.x + 1) * item_card_count, -1 * (itemcard.GetComponent<RectTransform>().sizeDelta.y * itemcard.GetComponent<RectTransform>().localScale.y + 1) * item_card_count2, 0);
+                // item_card_count and the row from item_card_row.
+                Vector3 item_card_pos = new Vector3((itemcard.GetComponent<RectTransform>().sizeDelta.x * itemcard.GetComponent<RectTransform>().localScale.x + 1) * item_card_count, -1 * (itemcard.GetComponent<RectTransform>().sizeDelta.y * itemcard.GetComponent<RectTransform>().localScale.y + 1) * item_card_row, 0);
 
                 GameObject copy_itemcard = Instantiate(itemcard);
                 copy_itemcard.transform.position = item_card_pos;
@@ -398,7 +398,7 @@ public partial class recipe_leader : MonoBehaviour
                 else
                 {
                     item_card_count = 0;
-                    item_card_count2 += 1;
+                    item_card_row += 1;
                 }
 
             }
@@ -415,8 +415,8 @@ public partial class recipe_leader : MonoBehaviour
             Debug.Log("素材が足りません");
         }
 
-        // label1_count goes up on every call, even when the craft fails.
-        label1_count += 1;
+        // make_count goes up on every call, even when the craft fails.
+        make_count += 1;
     }
 
     private void ene_powerup(){
@@ -431,81 +431,81 @@ public partial class recipe_leader : MonoBehaviour
                 if(monster_data.mon_powerup[monster_data.ene_mons[i]].Count > 0){
                     for (int j = 0; j < monster_data.mon_powerup[monster_data.ene_mons[i]].Count; j++)
                     {
-                        bool box = true;
+                        bool can_up = true;
                         for (int j1 = 0; j1 < ((List<string>)monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[monster_data.ene_mons[i]][j])]["materials"]).Count; j1 += 2)
                         {
                             // Each powerup's "materials" list holds pairs: a card name at an even
                             // index, then its required count at the next odd index. With the "+"
                             // variation, the amount in "value" is added on top, so a base of 2
                             // with value 1 needs 3 cards.
-                            int box2 = int.Parse(((List<string>)monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[monster_data.ene_mons[i]][j])]["materials"])[j1 + 1]);
+                            int amount = int.Parse(((List<string>)monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[monster_data.ene_mons[i]][j])]["materials"])[j1 + 1]);
                             if((string)((Hashtable)monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[monster_data.ene_mons[i]][j])]["other"])["variation"] == "+"){
-                                box2 += (int)((Hashtable)monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[monster_data.ene_mons[i]][j])]["other"])["value"];
+                                amount += (int)((Hashtable)monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[monster_data.ene_mons[i]][j])]["other"])["value"];
                             }
-                            int f = monster_data.enecards.IndexOf(keep_cards_data.name.IndexOf(((List<string>)monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[monster_data.ene_mons[i]][j])]["materials"])[j1]));
-                            if (f < 0 || monster_data.enecards_count[f] < box2)
+                            int slot = monster_data.enecards.IndexOf(keep_cards_data.name.IndexOf(((List<string>)monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[monster_data.ene_mons[i]][j])]["materials"])[j1]));
+                            if (slot < 0 || monster_data.enecards_count[slot] < amount)
                             {
-                                box = false;
+                                can_up = false;
                             }
                         }
-                        int c = 0;
+                        int skip = 0;
                         if(j + 1 < monster_data.mon_powerup[monster_data.ene_mons[i]].Count){
                             // A "change_max => N" entry right after a powerup overrides that
                             // powerup's "max". Substring(14) skips exactly the 14 characters of
                             // the prefix, so "change_max => 5" caps it at 5. The marker entry is
                             // not a powerup itself.
                             if(monster_data.mon_powerup[monster_data.ene_mons[i]][j + 1].IndexOf("change_max => ") >= 0){
-                                c = 1;
+                                skip = 1;
                                 // The counter is indexed by j, the powerup's position in
                                 // mon_powerup. Marker entries also take up slots in the counter
                                 // array.
                                 if(monster_data.ene_mon_PU_count[monster_data.ene_mons[i]][j] >= (int.Parse(monster_data.mon_powerup[monster_data.ene_mons[i]][j + 1].Substring(14)))){
-                                    box = false;
+                                    can_up = false;
                                 }
                             }else{
                                 if(monster_data.ene_mon_PU_count[monster_data.ene_mons[i]][j] >= (float)((Hashtable)monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[monster_data.ene_mons[i]][j])]["other"])["max"]){
-                                    box = false;
+                                    can_up = false;
                                 }
                             }
                         }else{
                             if(monster_data.ene_mon_PU_count[monster_data.ene_mons[i]][j] >= (float)((Hashtable)monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[monster_data.ene_mons[i]][j])]["other"])["max"]){
-                                box = false;
+                                can_up = false;
                             }
                         }
-                        if(box){
+                        if(can_up){
                             can_powerup.Add(new Hashtable(){{"mon", monster_data.ene_mons[i]}, {"up", monster_data.mon_powerup[monster_data.ene_mons[i]][j]}, {"i", i}, {"j", j}});
                         }
-                        // When the next entry was a change_max marker, c is 1, so the loop steps
+                        // When the next entry was a change_max marker, skip is 1, so the loop steps
                         // over it and never looks it up as a powerup.
-                        j += c;
+                        j += skip;
                     }
                 }
             }
             if(can_powerup.Count <= 0){
                 break;
             }
-            int box1 = Random.Range(0, can_powerup.Count);
-            Hashtable box3 = monster_data.powerup_status[monster_data.powerups.IndexOf((string)can_powerup[box1]["up"])];
-            for (int j = 0; j < ((List<string>)monster_data.powerup_status[monster_data.powerups.IndexOf((string)can_powerup[box1]["up"])]["materials"]).Count; j += 2) // 消費物
+            int chosen = Random.Range(0, can_powerup.Count);
+            Hashtable chosen_data = monster_data.powerup_status[monster_data.powerups.IndexOf((string)can_powerup[chosen]["up"])];
+            for (int j = 0; j < ((List<string>)monster_data.powerup_status[monster_data.powerups.IndexOf((string)can_powerup[chosen]["up"])]["materials"]).Count; j += 2) // 消費物
             {
-                int box2 = int.Parse(((List<string>)monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[monster_data.ene_mons[(int)can_powerup[box1]["i"]]][(int)can_powerup[box1]["j"]])]["materials"])[j + 1]);
-                if((string)((Hashtable)monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[monster_data.ene_mons[(int)can_powerup[box1]["i"]]][(int)can_powerup[box1]["j"]])]["other"])["variation"] == "+"){
-                    box2 += (int)((Hashtable)monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[monster_data.ene_mons[(int)can_powerup[box1]["i"]]][(int)can_powerup[box1]["j"]])]["other"])["value"];
+                int amount = int.Parse(((List<string>)monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[monster_data.ene_mons[(int)can_powerup[chosen]["i"]]][(int)can_powerup[chosen]["j"]])]["materials"])[j + 1]);
+                if((string)((Hashtable)monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[monster_data.ene_mons[(int)can_powerup[chosen]["i"]]][(int)can_powerup[chosen]["j"]])]["other"])["variation"] == "+"){
+                    amount += (int)((Hashtable)monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[monster_data.ene_mons[(int)can_powerup[chosen]["i"]]][(int)can_powerup[chosen]["j"]])]["other"])["value"];
                 }
-                int b1 = monster_data.enecards.IndexOf(GetComponent<cards_data>().name.IndexOf(((List<string>)box3["materials"])[j]));
-                monster_data.enecards_count[b1] -= box2;
+                int slot = monster_data.enecards.IndexOf(GetComponent<cards_data>().name.IndexOf(((List<string>)chosen_data["materials"])[j]));
+                monster_data.enecards_count[slot] -= amount;
             }
             // The counter slot is found again with IndexOf on the powerup name. If the same name
             // appears twice in mon_powerup, the count goes to the first occurrence, not to the j
             // that was checked.
-            monster_data.ene_mon_PU_count[(int)can_powerup[box1]["mon"]][monster_data.mon_powerup[(int)can_powerup[box1]["mon"]].IndexOf((string)can_powerup[box1]["up"])] += 1;
+            monster_data.ene_mon_PU_count[(int)can_powerup[chosen]["mon"]][monster_data.mon_powerup[(int)can_powerup[chosen]["mon"]].IndexOf((string)can_powerup[chosen]["up"])] += 1;
             // A key that matches an existing status adds its value to that status. Any other key
             // is treated as a skill name and is granted to the monster.
-            foreach(string key in ((Hashtable)box3["change"]).Keys){
-                if(monster_data.mon_status[(int)can_powerup[box1]["mon"]].ContainsKey(key)){
-                    monster_data.mon_status[(int)can_powerup[box1]["mon"]][key] += (int)((Hashtable)box3["change"])[key];
+            foreach(string key in ((Hashtable)chosen_data["change"]).Keys){
+                if(monster_data.mon_status[(int)can_powerup[chosen]["mon"]].ContainsKey(key)){
+                    monster_data.mon_status[(int)can_powerup[chosen]["mon"]][key] += (int)((Hashtable)chosen_data["change"])[key];
                 }else{
-                    monster_data.mon_skillnums[(int)can_powerup[box1]["mon"]].Add(key);
+                    monster_data.mon_skillnums[(int)can_powerup[chosen]["mon"]].Add(key);
                 }
             }
         }
@@ -513,53 +513,53 @@ public partial class recipe_leader : MonoBehaviour
     public void make_ene_card(){ // カードを作るときの関数
         cards_data keep_cards_data = GetComponent<cards_data>();
         // The enemy may hold at most 4 monsters. A failed attempt at the cap still counts toward
-        // label1_count at the end.
+        // make_count at the end.
         if(monster_data.ene_mons.Count >= 4){
             Debug.Log("[敵]モンスター数が上限に達しています。");
         }else{
-            List<int> box_ls = new List<int>();
-            List<float> box2_ls = new List<float>();
+            List<int> can_make_list = new List<int>();
+            List<float> weights = new List<float>();
 
-            int plas = 1;
+            int amount = 1;
             for (int i = 0; i < recipe_material.Count; i++)
             {
-                bool box_1 = true;
-                plas = 1;
+                bool can_make = true;
+                amount = 1;
                 // A monster the enemy already owns is never offered again, and the same applies to
                 // the player's monsters.
                 if(monster_data.ene_mons.IndexOf(monster_data.mons.IndexOf(recipe_finish[i])) >= 0){
-                    box_1 = false;
+                    can_make = false;
                 }
                 for (int j = 0; j < recipe_material[i].Count; j++)
                 {
                     if(recipe_material[i][j].IndexOf("x") >= 0){
-                        plas = int.Parse(recipe_material[i][j].Split(' ')[1]);
+                        amount = int.Parse(recipe_material[i][j].Split(' ')[1]);
                         continue;
                     }
                     if (monster_data.enecards.IndexOf(keep_cards_data.name.IndexOf(recipe_material[i][j])) >= 0)
                     { // リストで指定したカードが手元にあるか
-                        if (monster_data.enecards_count[monster_data.enecards.IndexOf(keep_cards_data.name.IndexOf(recipe_material[i][j]))] < plas)
+                        if (monster_data.enecards_count[monster_data.enecards.IndexOf(keep_cards_data.name.IndexOf(recipe_material[i][j]))] < amount)
                         {
-                            box_1 = false;
+                            can_make = false;
                         }
                     }
                     else
                     {
-                        box_1 = false;
+                        can_make = false;
                     }
-                    plas = 1;
+                    amount = 1;
                 }
 
-                if (box_1){
-                    box_ls.Add(i);
+                if (can_make){
+                    can_make_list.Add(i);
 
                     float statusValue = 0;
                     float atkValue = 0;
-                    float dmgValue = 0;
+                    float bulkValue = 0;
                     float healValue = 0;
 
-                    float dmgValue2 = 0;
-                    float apShield = 0;
+                    float magicValue = 0;
+                    float offenseValue = 0;
                     List<string> skillsTypes = new List<string>();
                     foreach(string skill in monster_data.mon_skillnums[monster_data.mons.IndexOf(recipe_finish[i])]){
                         skillsTypes.Add(skill_type_big(monster_data.skill_need[monster_data.skills.IndexOf(skill)]));
@@ -573,7 +573,7 @@ public partial class recipe_leader : MonoBehaviour
                         atkValue += (monster_data.mon_status[monster_data.mons.IndexOf(recipe_finish[i])]["攻撃力"] * 0.5f) + Mathf.Sqrt(monster_data.mon_status[monster_data.mons.IndexOf(recipe_finish[i])]["魔力量"]) * (monster_data.mon_status[monster_data.mons.IndexOf(recipe_finish[i])]["命中率"] / 100f);
                     }
                     if(skillsTypes.IndexOf("魔法攻撃") != -1){
-                        dmgValue2 += (monster_data.mon_status[monster_data.mons.IndexOf(recipe_finish[i])]["知力"] * 0.5f) + Mathf.Sqrt(monster_data.mon_status[monster_data.mons.IndexOf(recipe_finish[i])]["魔力量"]);
+                        magicValue += (monster_data.mon_status[monster_data.mons.IndexOf(recipe_finish[i])]["知力"] * 0.5f) + Mathf.Sqrt(monster_data.mon_status[monster_data.mons.IndexOf(recipe_finish[i])]["魔力量"]);
                     }
                     if(skillsTypes.IndexOf("回復") != -1){
                         healValue += (monster_data.mon_status[monster_data.mons.IndexOf(recipe_finish[i])]["神聖力"] * 0.5f) + Mathf.Sqrt(monster_data.mon_status[monster_data.mons.IndexOf(recipe_finish[i])]["魔力量"]);
@@ -581,24 +581,24 @@ public partial class recipe_leader : MonoBehaviour
                     // Only the largest of the three roles keeps its full value, and the other two
                     // are halved. If two roles tie for the top, no branch fires and nothing is
                     // halved.
-                    if(atkValue > dmgValue2 && atkValue > healValue){
-                        dmgValue2 *= 0.5f; healValue *= 0.5f;
+                    if(atkValue > magicValue && atkValue > healValue){
+                        magicValue *= 0.5f; healValue *= 0.5f;
                     }
-                    if(dmgValue2 > atkValue && dmgValue2 > healValue){
+                    if(magicValue > atkValue && magicValue > healValue){
                         atkValue *= 0.5f; healValue *= 0.5f;
                     }
-                    if(healValue > atkValue && healValue > dmgValue2){
-                        atkValue *= 0.5f; dmgValue2 *= 0.5f;
+                    if(healValue > atkValue && healValue > magicValue){
+                        atkValue *= 0.5f; magicValue *= 0.5f;
                     }
 
-                    apShield = atkValue + dmgValue2 + healValue;
+                    offenseValue = atkValue + magicValue + healValue;
 
                     // Bulk is health times the average of defence and magic resistance, each
                     // weighted by 0.25. It then scales with the square root of the offensive total
                     // and with evasion as a fraction of 100.
-                    dmgValue = monster_data.mon_status[monster_data.mons.IndexOf(recipe_finish[i])]["体力"] * (((monster_data.mon_status[monster_data.mons.IndexOf(recipe_finish[i])]["守備力"] * 0.25f) + (monster_data.mon_status[monster_data.mons.IndexOf(recipe_finish[i])]["魔法抵抗"] * 0.25f)) / 2) * Mathf.Sqrt(apShield) * (monster_data.mon_status[monster_data.mons.IndexOf(recipe_finish[i])]["回避率"] / 100f);
+                    bulkValue = monster_data.mon_status[monster_data.mons.IndexOf(recipe_finish[i])]["体力"] * (((monster_data.mon_status[monster_data.mons.IndexOf(recipe_finish[i])]["守備力"] * 0.25f) + (monster_data.mon_status[monster_data.mons.IndexOf(recipe_finish[i])]["魔法抵抗"] * 0.25f)) / 2) * Mathf.Sqrt(offenseValue) * (monster_data.mon_status[monster_data.mons.IndexOf(recipe_finish[i])]["回避率"] / 100f);
 
-                    statusValue = apShield + dmgValue + monster_data.mon_status[monster_data.mons.IndexOf(recipe_finish[i])]["俊敏力"] * 0.2f;
+                    statusValue = offenseValue + bulkValue + monster_data.mon_status[monster_data.mons.IndexOf(recipe_finish[i])]["俊敏力"] * 0.2f;
 
                     // Once a ユグドラシル has been made, its stored weight raises the score of トレント.
                     // This assumes special_box already has the ユグドラシル key and holds a float.
@@ -610,60 +610,60 @@ public partial class recipe_leader : MonoBehaviour
 
                     // Raising the score to the 5th power makes strong monsters far more likely to
                     // be picked. A score of 2 gives weight 32, and a score of 4 gives 1024.
-                    box2_ls.Add(Mathf.Pow(statusValue, 5));
+                    weights.Add(Mathf.Pow(statusValue, 5));
                 }
             }
 
-            if(box_ls.Count < 1){
-                label1_count += 1;
+            if(can_make_list.Count < 1){
+                make_count += 1;
                 return;
             }
 
             // This is a weighted random pick. The loop subtracts each weight until the drawn value
             // falls inside one. For weights 1 and 32, index 0 is picked about 1 time in 33.
-            float box2_f = Random.Range(0f, box2_ls.Sum());
-            int box2_i = box_ls[box_ls.Count - 1];
+            float draw = Random.Range(0f, weights.Sum());
+            int chosen = can_make_list[can_make_list.Count - 1];
 
-            for (int i = 0; i < box2_ls.Count; i++)
+            for (int i = 0; i < weights.Count; i++)
             {
-                // box2_ls and box_ls are filled together, so position i in the weights maps back
-                // to recipe index box_ls[i]. If rounding lets the loop run to the end without
-                // breaking, box2_i stays the last affordable recipe.
-                if(box2_f > box2_ls[i]){
-                    box2_f -= box2_ls[i];
+                // weights and can_make_list are filled together, so position i in the weights maps
+                // back to recipe index can_make_list[i]. If rounding lets the loop run to the end
+                // without breaking, chosen stays the last affordable recipe.
+                if(draw > weights[i]){
+                    draw -= weights[i];
                 }else{
-                    box2_i = box_ls[i];
+                    chosen = can_make_list[i];
                     break;
                 }
             }
 
-            plas = 1;
-            for (int i = 0; i < recipe_material[box2_i].Count; i++)
+            amount = 1;
+            for (int i = 0; i < recipe_material[chosen].Count; i++)
             {
-                if(recipe_material[box2_i][i].IndexOf("x") >= 0){
-                    plas = int.Parse(recipe_material[box2_i][i].Split(' ')[1]);
+                if(recipe_material[chosen][i].IndexOf("x") >= 0){
+                    amount = int.Parse(recipe_material[chosen][i].Split(' ')[1]);
                     continue;
                 }
 
-                int num = monster_data.enecards.IndexOf(keep_cards_data.name.IndexOf(recipe_material[box2_i][i])); // 指定のカードを取得
-                monster_data.enecards_count[num] -= plas;
-                plas = 1;
+                int num = monster_data.enecards.IndexOf(keep_cards_data.name.IndexOf(recipe_material[chosen][i])); // 指定のカードを取得
+                monster_data.enecards_count[num] -= amount;
+                amount = 1;
             }
             
             // 消費完了
-            monster_data.ene_mons.Add(monster_data.mons.IndexOf(recipe_finish[box2_i]));
+            monster_data.ene_mons.Add(monster_data.mons.IndexOf(recipe_finish[chosen]));
 
-            switch(recipe_finish[box2_i]){
+            switch(recipe_finish[chosen]){
                 case "ユグドラシル":
                     // The chosen recipe's own weight is stored here, so the トレント bonus later
                     // depends on how strong the ユグドラシル was.
-                    special_box["ユグドラシル"] = box2_ls[box_ls.IndexOf(box2_i)];
+                    special_box["ユグドラシル"] = weights[can_make_list.IndexOf(chosen)];
                     break;
                 default:
                     break;
             }
         }
 
-        label1_count += 1;
+        make_count += 1;
     }
 }

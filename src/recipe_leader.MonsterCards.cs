@@ -14,9 +14,9 @@ public partial class recipe_leader : MonoBehaviour
         // The clip is assigned when loading completes, and played then.
         Addressables.LoadAsset<AudioClip>("character").Completed += (op) => { keep_audio.clip = op.Result; keep_audio.Play();};
             
-        cards_data CD = GetComponent<cards_data>();
-        bool flagch = true;
-        int NN = 1;
+        cards_data keep_cards_data = GetComponent<cards_data>();
+        bool can_make = true;
+        int amount = 1;
 
         // The cap is four made monsters; at that count nothing is consumed and no card is made.
         if (monster_data.my_mons.Count >= 4)
@@ -35,41 +35,41 @@ public partial class recipe_leader : MonoBehaviour
                 {
                     // The quantity is the second space-separated token, so an entry shaped like "x
                     // 3" is expected; anything else throws here.
-                    NN = int.Parse(recipe_material[num][i].Split(' ')[1]);
+                    amount = int.Parse(recipe_material[num][i].Split(' ')[1]);
                 } else {
-                    // SS is the slot in the owned-card list for this material's card id, and -1
+                    // slot is the place in the owned-card list of this material's card id, and -1
                     // when that card is not owned at all.
-                    int SS = monster_data.mycards.IndexOf(CD.name.IndexOf(recipe_material[num][i]));
-                    if (SS >= 0)
+                    int slot = monster_data.mycards.IndexOf(keep_cards_data.name.IndexOf(recipe_material[num][i]));
+                    if (slot >= 0)
                     {
-                        if (monster_data.mycards_count[SS] < NN)
+                        if (monster_data.mycards_count[slot] < amount)
                         {
-                            flagch = false;
+                            can_make = false;
                         }
                     } else {
-                        flagch = false;
+                        can_make = false;
                     }
                     // Reset so that a material with no preceding quantity marker needs just one
                     // copy.
-                    NN = 1;
+                    amount = 1;
                 }
             }
-            if (flagch)
+            if (can_make)
             {
-                // Second pass, run only after the check succeeded, so SS is never -1 here and no
+                // Second pass, run only after the check succeeded, so slot is never -1 here and no
                 // count goes below zero.
                 for (int i = 0; i < recipe_material[num].Count; i++)
                 {
                     if (recipe_material[num][i].IndexOf("x") >= 0)
                     {
-                        NN = int.Parse(recipe_material[num][i].Split(' ')[1]);
+                        amount = int.Parse(recipe_material[num][i].Split(' ')[1]);
                     } else {
-                        int SS = monster_data.mycards.IndexOf(CD.name.IndexOf(recipe_material[num][i]));
-                        monster_data.mycards_count[SS] -= NN;
-                        // The owned-card object is looked up by its slot number, so "card"+SS must
+                        int slot = monster_data.mycards.IndexOf(keep_cards_data.name.IndexOf(recipe_material[num][i]));
+                        monster_data.mycards_count[slot] -= amount;
+                        // The owned-card object is looked up by its slot number, so "card"+slot must
                         // match the order of mycards.
-                        leader.transform.Find("card"+SS).Find("Count").gameObject.GetComponent<Text>().text = "x"+monster_data.mycards_count[SS].ToString();
-                        NN = 1;
+                        leader.transform.Find("card"+slot).Find("Count").gameObject.GetComponent<Text>().text = "x"+monster_data.mycards_count[slot].ToString();
+                        amount = 1;
                     }
                 }
                 // The card index stored on the new monster card is the last position of my_mons,
@@ -78,21 +78,21 @@ public partial class recipe_leader : MonoBehaviour
 
                 //インスタンス生成(生成時の座標、生成する名称、生成先の親オブジェクト指定）
                 Vector3 positionOffset = new Vector3((makecard.GetComponent<RectTransform>().localScale.x*76.8f+1)*mon_card_count,0, 0f); //最初のカードのサイズに合わせつつマージンをつける
-                GameObject tmp = GameObject.Instantiate( makecard ); //インスタンス生成を行う
-                mon_objs.Add(tmp);
-                tmp.transform.position = positionOffset;
-                tmp.GetComponent<touch_card>().number = monster_data.my_mons.Count-1; //作製したモンスターリストでの位置を記録
-                Vector3 position = tmp.GetComponent<RectTransform>().transform.position; 
-                position.x += tmp.GetComponent<RectTransform>().sizeDelta.x; //元の座標からカードのサイズ分右に移動させる
-                position.y -= tmp.GetComponent<RectTransform>().sizeDelta.y; //上から縦に配置する
-                tmp.GetComponent<RectTransform>().transform.position = position;
+                GameObject card = GameObject.Instantiate( makecard ); //インスタンス生成を行う
+                mon_objs.Add(card);
+                card.transform.position = positionOffset;
+                card.GetComponent<touch_card>().number = monster_data.my_mons.Count-1; //作製したモンスターリストでの位置を記録
+                Vector3 position = card.GetComponent<RectTransform>().transform.position; 
+                position.x += card.GetComponent<RectTransform>().sizeDelta.x; //元の座標からカードのサイズ分右に移動させる
+                position.y -= card.GetComponent<RectTransform>().sizeDelta.y; //上から縦に配置する
+                card.GetComponent<RectTransform>().transform.position = position;
                 // Parenting with worldPositionStays false keeps the position values set above as
                 // local values under mon_leader.
-                tmp.GetComponent<RectTransform>().SetParent(mon_leader.transform, false);
-                tmp.name = "mon_card"+mon_card_count; //わかりやすいようにオブジェクトに番号を付けて記録しておく
-                tmp.transform.Find("Name").gameObject.GetComponent<Text>().text = monster_data.mons[monster_data.my_mons[monster_data.my_mons.Count-1]];
-                tmp.transform.Find("Count").gameObject.GetComponent<Text>().text = "";
-                GameObject itemObj = tmp.transform.Find("Item").gameObject;
+                card.GetComponent<RectTransform>().SetParent(mon_leader.transform, false);
+                card.name = "mon_card"+mon_card_count; //わかりやすいようにオブジェクトに番号を付けて記録しておく
+                card.transform.Find("Name").gameObject.GetComponent<Text>().text = monster_data.mons[monster_data.my_mons[monster_data.my_mons.Count-1]];
+                card.transform.Find("Count").gameObject.GetComponent<Text>().text = "";
+                GameObject itemObj = card.transform.Find("Item").gameObject;
                 Image spriteRenderer = itemObj.GetComponent<Image>();
                 // The sprite arrives asynchronously, so the card shows without an image until
                 // loading completes.
@@ -103,7 +103,7 @@ public partial class recipe_leader : MonoBehaviour
             }
         }
         // This count rises on every call, including the cap and missing-material cases.
-        label1_count++;//レシピを見たら記録
+        make_count++;//レシピを見たら記録
     }
 
     //プロフィール画面を閉じる
@@ -185,12 +185,12 @@ public partial class recipe_leader : MonoBehaviour
 
             if(monster_data.mon_special[sample].Count > 0)
             {
-                string tmp_d = "";
+                string special_text = "";
                 for(int i = 0; i  < monster_data.mon_special[sample].Count; i++)
                 {
-                    tmp_d += monster_data.mon_special[sample][i]+"\n";
+                    special_text += monster_data.mon_special[sample][i]+"\n";
                 }
-                GameObject.Find("special").GetComponent<Text>().text = "特性:"+tmp_d;
+                GameObject.Find("special").GetComponent<Text>().text = "特性:"+special_text;
             } else {
                 GameObject.Find("special").GetComponent<Text>().text = "特性なし";
             }

@@ -453,10 +453,10 @@ public partial class recipe_leader : MonoBehaviour
         {
             make_ene_card();
         }
-        // The loop keeps going until make_ene_item sets RTbox to false. If that never happens,
-        // this loop never ends.
-        RTbox = true;
-        while (RTbox)
+        // The loop keeps going until make_ene_item sets ene_item_made to false. If that never
+        // happens, this loop never ends.
+        ene_item_made = true;
+        while (ene_item_made)
         {
             make_ene_item();
         }

@@ -38,16 +38,16 @@ public partial class recipe_leader : MonoBehaviour
     public List<GameObject> mon_objs;
     int mon_card_count = 0;
     int item_card_count = 0;
-    int item_card_count2 = 0;
+    int item_card_row = 0;
 
     public List<GameObject> recipes;
     monster monster_data;
     int choice_lookS;
     int choice_lookM;
     int keep_which;
-    int label1_count;
+    int make_count;
 
-    bool RTbox;
+    bool ene_item_made;
     
     /// <summary>
     /// Color takes channels from 0 to 1, so each byte value is divided by 255; 236/255 is about
