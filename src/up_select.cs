@@ -76,7 +76,7 @@ public class up_select : MonoBehaviour
             }
             // Set true when any material falls short, so the row is shown only when this stays
             // false.
-            bool material_enough=false;
+            bool material_short=false;
             // materials is a flat list of name, amount pairs, hence the step of 2.
             for(int j=0;j<((List<string>)(monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[number][i])]["materials"])).Count;j+=2)
             {
@@ -97,10 +97,10 @@ public class up_select : MonoBehaviour
                     ]<so_much
                 )
                 {
-                    material_enough=true;
+                    material_short=true;
                 }
             }
-            if(material_enough==false){
+            if(material_short==false){
                 var pow_to_go=Instantiate(pow_text,show_content.transform);
                 Vector3 pow_tow=pow_to_go.GetComponent<RectTransform>().position;
                 pow_tow.y-=y;
