@@ -24,7 +24,7 @@ public class skill_system : MonoBehaviour
     int Scommand;
     string Smode;
     int skill_number;
-    bool toSF;
+    bool short_of_need;
     List<string> SKname;
     List<Hashtable> SKarg;
     List<List<Hashtable>> SKeffects;  
@@ -75,9 +75,9 @@ public class skill_system : MonoBehaviour
         // The acting index is copied here because target_selected and the delayed wait_damage read
         // Mown, and they must still see this actor after keep_now_speed moves on.
         Mown = turnSystem.keep_now_speed;
-        // toSF must start false on every use. check_need only ever sets it, and any true value
-        // cancels the whole action.
-        toSF = false;
+        // short_of_need must start false on every use. check_need only ever sets it, and any true
+        // value cancels the whole action.
+        short_of_need = false;
         Mtarget = 0;
         use_skills();
     }
@@ -141,8 +141,8 @@ public class skill_system : MonoBehaviour
     /// <summary>
     /// This is a dry run of change_by_skill's value formula, without the status chance or the hit
     /// roll. If any cost would take more than the target currently has in a stat, it logs the
-    /// shortfall and sets toSF. Nothing is changed here, so stats are only touched when the whole
-    /// action can be paid.
+    /// shortfall and sets short_of_need. Nothing is changed here, so stats are only touched when the
+    /// whole action can be paid.
     /// </summary>
     public void check_need(mon_status target_status,mon_status my_status,int i)
     {
@@ -203,7 +203,7 @@ public class skill_system : MonoBehaviour
                 }
                 // The comparison uses the absolute amount, so both gains and losses larger than
                 // the current stat cancel.
-                if(Mathf.Abs(damage) > target_status.own_status[key]) {log_Text.add_log("しかし、"+key+"が足りない。"); toSF=true; }                
+                if(Mathf.Abs(damage) > target_status.own_status[key]) {log_Text.add_log("しかし、"+key+"が足りない。"); short_of_need=true; }                
             }
         }
     }
@@ -395,7 +395,7 @@ public class skill_system : MonoBehaviour
                     targetStatus = turnSystem.my_monsters[local_target].GetComponent<mon_status>();
                 }
                 check_need(targetStatus,this_mon_status,i);
-                if(toSF){break;}
+                if(short_of_need){break;}
             }
             else{
                 // team starts as "own side". It is flipped once for "enemy" and flipped again when
@@ -419,7 +419,7 @@ public class skill_system : MonoBehaviour
                         keep_targets.Add(monster_data.ene_mons[local_target2]);
                         mon_status targetStatus2 = turnSystem.your_monsters[local_target2].GetComponent<mon_status>();
                         check_need(targetStatus2,this_mon_status,i); 
-                        if(toSF){break;}
+                        if(short_of_need){break;}
                     }              
                 }
                 else{
@@ -428,15 +428,15 @@ public class skill_system : MonoBehaviour
                         keep_targets.Add(monster_data.my_mons[local_target2]);
                         mon_status targetStatus2 = turnSystem.my_monsters[local_target2].GetComponent<mon_status>();
                         check_need(targetStatus2,this_mon_status,i);
-                        if(toSF){break;}             
+                        if(short_of_need){break;}             
                     }
                 }
-                if(toSF){break;}
+                if(short_of_need){break;}
             }
         }
         // On a cancel, no damage is scheduled. The turn still advances, using whatever send_wait
         // holds from the last action.
-        if(toSF){
+        if(short_of_need){
             Invoke("next_M_send",2.5f + send_wait);
             return;
         }
@@ -683,13 +683,13 @@ public class skill_system : MonoBehaviour
         if(choicing == "CT"){
             if(turnSystem.keep_now_speed >=  monster_data.my_mons.Count ){
                 List<float> choicing_datas = new List<float>();
-                foreach(GameObject my_monster in your_monsters){
+                foreach(GameObject ally in your_monsters){
                     // The AI's team choice weight is missing health divided by current health. For
                     // example, max 100 and current 50 gives 1. A defence above 50 multiplies the
                     // weight, so 守備力 100 doubles it.
-                    float HP_rate = my_monster.GetComponent<mon_status>().max_status["体力"] - my_monster.GetComponent<mon_status>().own_status["体力"];
-                    HP_rate/=my_monster.GetComponent<mon_status>().own_status["体力"];
-                    if(my_monster.GetComponent<mon_status>().own_status["守備力"]/50f > 1)HP_rate *= my_monster.GetComponent<mon_status>().own_status["守備力"]/50f;
+                    float HP_rate = ally.GetComponent<mon_status>().max_status["体力"] - ally.GetComponent<mon_status>().own_status["体力"];
+                    HP_rate/=ally.GetComponent<mon_status>().own_status["体力"];
+                    if(ally.GetComponent<mon_status>().own_status["守備力"]/50f > 1)HP_rate *= ally.GetComponent<mon_status>().own_status["守備力"]/50f;
                     if(HP_rate<=0)HP_rate = 0;
                     choicing_datas.Add(HP_rate);
                 }
