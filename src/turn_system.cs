@@ -77,56 +77,56 @@ public class turn_system : MonoBehaviour
         speed_lunk.Clear();
 
         //味方も敵も全部の俊敏力リストを作成
-        List<float> sp = new List<float>();
+        List<float> speeds = new List<float>();
         foreach (GameObject mine in my_monsters)
         {
-            float keep_need = mine.GetComponent<mon_status>().own_status["俊敏力"];
-            sp.Add(keep_need);
+            float speed = mine.GetComponent<mon_status>().own_status["俊敏力"];
+            speeds.Add(speed);
         }
         foreach (GameObject enemy in your_monsters)
         {
-            float keep_need = enemy.GetComponent<mon_status>().own_status["俊敏力"];
-            sp.Add(keep_need);
+            float speed = enemy.GetComponent<mon_status>().own_status["俊敏力"];
+            speeds.Add(speed);
         }
         // Speeds are sorted ascending and read from the end, so faster monsters come first.
-        sp.Sort();
-        Debug.Log(sp[sp.Count-1]);
-        for (int i= sp.Count-1;i >= 0; i--)
+        speeds.Sort();
+        Debug.Log(speeds[speeds.Count-1]);
+        for (int i= speeds.Count-1;i >= 0; i--)
         {
             bool looping = true;
 
             while (looping)
             {
-                // Every monster whose speed equals sp[i] is a candidate. Indices already placed
-                // are removed, so a speed value that repeats in sp never places the same monster
-                // twice.
-                List<int> CanContains = new List<int>();
+                // Every monster whose speed equals speeds[i] is a candidate. Indices already
+                // placed are removed, so a speed value that repeats in speeds never places the same
+                // monster twice.
+                List<int> candidates = new List<int>();
                 int num = 0;
                 foreach (GameObject mine in my_monsters)
                 {
-                    float keep_need = mine.GetComponent<mon_status>().own_status["俊敏力"];
-                    if (keep_need == sp[i])
+                    float speed = mine.GetComponent<mon_status>().own_status["俊敏力"];
+                    if (speed == speeds[i])
                     {
-                        CanContains.Add(num);
+                        candidates.Add(num);
                     }
                     num++;
                 }
                 num = 0;
                 foreach (GameObject enemy in your_monsters)
                 {
-                    float keep_need = enemy.GetComponent<mon_status>().own_status["俊敏力"];
-                    if (keep_need == sp[i])
+                    float speed = enemy.GetComponent<mon_status>().own_status["俊敏力"];
+                    if (speed == speeds[i])
                     {
-                        CanContains.Add(num + my_monsters.Count);
+                        candidates.Add(num + my_monsters.Count);
                     }
                     num++;
                 }
                 for(int j = 0; j < speed_lunk.Count;j++) {
-                    if (CanContains.IndexOf(speed_lunk[j])!=-1) {
-                        CanContains.RemoveAt(CanContains.IndexOf(speed_lunk[j]));
+                    if (candidates.IndexOf(speed_lunk[j])!=-1) {
+                        candidates.RemoveAt(candidates.IndexOf(speed_lunk[j]));
                     }
                 }
-                if (CanContains.Count < 1)
+                if (candidates.Count < 1)
                 {
                     looping = false; break;
                 }
@@ -134,8 +134,8 @@ public class turn_system : MonoBehaviour
                 {
                     // Ties are broken at random, one candidate per pass, until every monster with
                     // this speed is placed.
-                    int r = Random.Range(0, CanContains.Count);
-                    speed_lunk.Add(CanContains[r]);
+                    int r = Random.Range(0, candidates.Count);
+                    speed_lunk.Add(candidates[r]);
                 }
             }
         }
@@ -727,29 +727,29 @@ public class turn_system : MonoBehaviour
                     // Enemy target weight is (100 / 体力)^2.3, which strongly favours weakened
                     // player monsters. Example: 体力 100 gives 1, and 体力 50 gives 2^2.3 ≈ 4.92, so
                     // about 83% of picks go to the weaker one.
-                    float how = 100f;
-                    how = how / i.GetComponent<mon_status>().own_status["体力"];
-                    occupancy.Add(Mathf.Pow(how, 2.3f));
+                    float weight = 100f;
+                    weight = weight / i.GetComponent<mon_status>().own_status["体力"];
+                    occupancy.Add(Mathf.Pow(weight, 2.3f));
                 }
 
-                float xX = 0f;
+                float total = 0f;
                 
-                foreach (float ks in occupancy)
+                foreach (float weight in occupancy)
                 {
-                    xX = xX + ks;
+                    total = total + weight;
                 }
 
                 bool looping = true;
                 int keep_target = 0;
                 while (looping)
                 {
-                    float ret = Random.Range(0f, xX);
+                    float draw = Random.Range(0f, total);
 
                     keep_target = 0;
 
                     for (int i = 0; i < occupancy.Count; i++)
                     {
-                        if (ret < occupancy[i])
+                        if (draw < occupancy[i])
                         {
                             keep_target = i;
                             looping = false;
@@ -757,7 +757,7 @@ public class turn_system : MonoBehaviour
                         }
                         else
                         {
-                            ret = ret - occupancy[i];
+                            draw = draw - occupancy[i];
                             if (i + 1 == occupancy.Count)
                             {
                                 // If floating-point rounding leaves the draw past the last slot,
@@ -1015,19 +1015,19 @@ public class turn_system : MonoBehaviour
                 // inside one. Example: weights [5, 3] plus the base 10 give a total of 18. A draw
                 // of 6.5 lands in slot 1, and a draw of 12 runs past both slots and becomes
                 // attack.
-                float rs = Random.Range(0f, all);
+                float draw = Random.Range(0f, all);
                 int choice = 0;
 
                 for (int i = 0; i < keep_rate.Count; i++)
                 {
-                    if (rs < keep_rate[i])
+                    if (draw < keep_rate[i])
                     {
                         choice = i;
                        break;
                     }
                     else
                     {
-                        rs = rs - keep_rate[i];
+                        draw = draw - keep_rate[i];
                         if (i + 1 == keep_rate.Count)
                         {
                             choice = 0;
