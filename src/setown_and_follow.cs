@@ -31,11 +31,11 @@ public class setown_and_follow : MonoBehaviour
       {
          transform.position = skill_System.my_monsters[skill_System.Mown].transform.position;
       }
-      Vector3 positionn = transform.position;
-      positionn.y += 5;
+      Vector3 above = transform.position;
+      above.y += 5;
 
 
-      transform.position = positionn;
+      transform.position = above;
 
       float dx = targetting.transform.position.x - transform.position.x;
       float dy = targetting.transform.position.y - transform.position.y;

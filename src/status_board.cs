@@ -6,12 +6,12 @@ public class status_board : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        var oon = this.GetComponent<RectTransform>();
-        var temp = oon.sizeDelta;
+        var rect = this.GetComponent<RectTransform>();
+        var temp = rect.sizeDelta;
         // The board is sized to five times the screen in both axes.
         temp.x = Screen.width*5f;
         temp.y = Screen.height*5f;
-        oon.sizeDelta = temp;
+        rect.sizeDelta = temp;
     }
     /// <summary>
     /// Hiding the board re-enables every recipe object.
