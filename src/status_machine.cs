@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// Hands three machine enemy templates to the recipe_leader on the same GameObject. Each
 /// Add_monster call takes, in order: name, base stats, elemental resistances, skill names, sprite
-/// name, animation set, trait lines and drop item ids.
+/// name, animation set, trait lines and power-up names.
 /// </summary>
 public class status_machine : MonoBehaviour
 {
