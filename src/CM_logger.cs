@@ -19,11 +19,11 @@ public class CM_logger : MonoBehaviour
         siz.y = Screen.height * Size_for_Screen;
         rect.sizeDelta = siz;
 
-        Vector3 posi = rect.transform.position;
+        Vector3 posi = rect.position;
 
         // Half the height aligns the bottom edge with y 0 when the pivot is centred.
         posi.y = rect.sizeDelta.y/2;
-        rect.transform.position = posi;
+        rect.position = posi;
     }
 
     // Update is called once per frame

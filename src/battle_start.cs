@@ -16,7 +16,7 @@ public class battle_start : MonoBehaviour
             else if (GameObject.Find("turorialer").GetComponent<tutorialer_2nd>().tutorial_count == 2)
             {
                 Destroy(GameObject.Find("turorialer").GetComponent<tutorialer_2nd>().command_obj);
-                Destroy(GameObject.Find("turorialer").gameObject);
+                Destroy(GameObject.Find("turorialer"));
             }
         }
         // Deactivated before turn_system begins the first monster's turn.

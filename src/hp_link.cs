@@ -45,7 +45,7 @@ public class hp_link : MonoBehaviour
         // zero, not the stored value; destlist objects go first, then this bar.
         if(version == "体力" && slider.value <= 0){
             foreach(GameObject obj in destlist){
-                Destroy(obj.gameObject);
+                Destroy(obj);
             }
             Destroy(this.gameObject);
         }

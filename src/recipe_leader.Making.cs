@@ -50,7 +50,7 @@ public partial class recipe_leader : MonoBehaviour
                     recipes.Add(text);
                     GameObject make = Instantiate(make_button, recipe_board.transform);
                     recipes.Add(make);
-                    make.GetComponent<RectTransform>().transform.position = make_of;
+                    make.GetComponent<RectTransform>().position = make_of;
                     make.GetComponent<make_message>().number = i;
 
                     GameObject detail = Instantiate(detail_button, recipe_board.transform);
@@ -58,7 +58,7 @@ public partial class recipe_leader : MonoBehaviour
                     // The detail button sits 60 units to the left of the make button. The offset
                     // is put back so that the next row's make button lines up.
                     make_of.x -= 60;
-                    detail.GetComponent<RectTransform>().transform.position = make_of;
+                    detail.GetComponent<RectTransform>().position = make_of;
                     make_of.x += 60;
                     look_status detail_status = detail.GetComponent<look_status>();
                     detail_status.keep_str = "";
@@ -142,13 +142,13 @@ public partial class recipe_leader : MonoBehaviour
                     recipes.Add(text);
                     GameObject make = Instantiate(make_button, recipe_board.transform);
                     recipes.Add(make);
-                    make.GetComponent<RectTransform>().transform.position = make_of;
+                    make.GetComponent<RectTransform>().position = make_of;
                     make.GetComponent<make_message>().number = i;
 
                     GameObject detail = Instantiate(detail_button, recipe_board.transform);
                     recipes.Add(detail);
                     make_of.x -= 60;
-                    detail.GetComponent<RectTransform>().transform.position = make_of;
+                    detail.GetComponent<RectTransform>().position = make_of;
                     make_of.x += 60;
                     look_status detail_status = detail.GetComponent<look_status>();
                     // keep_str "N" marks the detail button as an item recipe, while "" marks a
@@ -370,10 +370,10 @@ public partial class recipe_leader : MonoBehaviour
 
                 GameObject copy_itemcard = Instantiate(itemcard);
                 copy_itemcard.transform.position = item_card_pos;
-                Vector3 of = copy_itemcard.GetComponent<RectTransform>().transform.position;
+                Vector3 of = copy_itemcard.GetComponent<RectTransform>().position;
                 of.x += copy_itemcard.GetComponent<RectTransform>().sizeDelta.x * itemcard.GetComponent<RectTransform>().localScale.x / 2;
                 of.y -= copy_itemcard.GetComponent<RectTransform>().sizeDelta.y * itemcard.GetComponent<RectTransform>().localScale.y / 2;
-                copy_itemcard.GetComponent<RectTransform>().transform.position = of;
+                copy_itemcard.GetComponent<RectTransform>().position = of;
                 copy_itemcard.GetComponent<RectTransform>().SetParent(item_leader.transform, false);
                 // The card is named after its index in my_items, as the update branch below looks
                 // it up.

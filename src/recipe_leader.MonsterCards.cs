@@ -82,10 +82,10 @@ public partial class recipe_leader : MonoBehaviour
                 mon_objs.Add(card);
                 card.transform.position = positionOffset;
                 card.GetComponent<touch_card>().number = monster_data.my_mons.Count-1; //作製したモンスターリストでの位置を記録
-                Vector3 position = card.GetComponent<RectTransform>().transform.position; 
+                Vector3 position = card.GetComponent<RectTransform>().position; 
                 position.x += card.GetComponent<RectTransform>().sizeDelta.x; //元の座標からカードのサイズ分右に移動させる
                 position.y -= card.GetComponent<RectTransform>().sizeDelta.y; //上から縦に配置する
-                card.GetComponent<RectTransform>().transform.position = position;
+                card.GetComponent<RectTransform>().position = position;
                 // Parenting with worldPositionStays false keeps the position values set above as
                 // local values under mon_leader.
                 card.GetComponent<RectTransform>().SetParent(mon_leader.transform, false);
@@ -181,7 +181,7 @@ public partial class recipe_leader : MonoBehaviour
             skill_detail_view.SetActive(true); //スキルの説明
             skill_view.SetActive(true); //スキル
             special_view.SetActive(true); //特性
-            Up_button.gameObject.SetActive(true); //ステータス上昇
+            Up_button.SetActive(true); //ステータス上昇
 
             if(monster_data.mon_special[sample].Count > 0)
             {
@@ -233,7 +233,7 @@ public partial class recipe_leader : MonoBehaviour
             skill_detail_view.SetActive(false); //スキルの説明
             skill_view.SetActive(false); //スキル
             special_view.SetActive(false); //特性
-            Up_button.gameObject.SetActive(false); //ステータス上昇
+            Up_button.SetActive(false); //ステータス上昇
 
         }
     }

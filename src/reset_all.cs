@@ -9,8 +9,8 @@ public class reset_all : MonoBehaviour
    /// </summary>
    public void RA()
    {
-      Destroy(GameObject.Find("keep_data").gameObject);
-      Destroy(GameObject.Find("tutorial_data").gameObject);
+      Destroy(GameObject.Find("keep_data"));
+      Destroy(GameObject.Find("tutorial_data"));
       SceneManager.LoadScene("StartScene");
       SceneManager.UnloadSceneAsync("FinishScene");
    }

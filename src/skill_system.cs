@@ -228,12 +228,12 @@ public class skill_system : MonoBehaviour
                         target_status.condi_objs.Add(condiObj);
                         target_status.on_Dest.Add(condiObj);
                         condiObj.transform.SetParent(canvas.transform);
-                        Vector3 setPos = condiObj.GetComponent<RectTransform>().transform.position;
+                        Vector3 setPos = condiObj.GetComponent<RectTransform>().position;
                         // Each new icon is shifted right by 25 units per status already held. The
                         // 1370 by 599 reference size scales the offset to the current screen.
                         setPos.x -= (25 * target_status.gameObject.transform.localScale.x - (held-1)*25)/1370 * Screen.width;
                         setPos.y -= 25f * target_status.gameObject.transform.localScale.y / 599f * Screen.height;
-                        condiObj.GetComponent<RectTransform>().transform.position = setPos;
+                        condiObj.GetComponent<RectTransform>().position = setPos;
                     };
                     log_Text.add_log(monster_data.mons[target_status.mon_id] + "に"+(string)conditions[co]["type"]+"の状態を付与。");
                 }
@@ -296,10 +296,10 @@ public class skill_system : MonoBehaviour
                 damageObj.GetComponent<RectTransform>().SetParent(turnSystem.canvas.transform);
                 damageObj.GetComponent<Text>().color = new Color32(78,255,0,255);
                 damageObj.GetComponent<Text>().text = Mathf.Abs(Mathf.RoundToInt(damage)).ToString();
-                Vector3 pos = damageObj.GetComponent<RectTransform>().transform.position;
+                Vector3 pos = damageObj.GetComponent<RectTransform>().position;
                 pos.x += Random.Range(-20f,20f);
                 pos.y += Random.Range(-20f,20f);
-                damageObj.GetComponent<RectTransform>().transform.position = pos;
+                damageObj.GetComponent<RectTransform>().position = pos;
             }
             if(key=="体力"&&Mathf.RoundToInt(damage) <0){
                  // The hit chance is accuracy times (1 - evasion). For example, 命中率 90 and 回避率 20
@@ -311,10 +311,10 @@ public class skill_system : MonoBehaviour
                     GameObject damageObj = Instantiate(turnSystem.damage,damagePos,this.transform.rotation);
                     damageObj.GetComponent<RectTransform>().SetParent(turnSystem.canvas.transform);
                     damageObj.GetComponent<Text>().text = Mathf.Abs(Mathf.RoundToInt(damage)).ToString();
-                    Vector3 pos = damageObj.GetComponent<RectTransform>().transform.position;
+                    Vector3 pos = damageObj.GetComponent<RectTransform>().position;
                     pos.x += Random.Range(-20f,20f);
                     pos.y += Random.Range(-20f,20f);
-                    damageObj.GetComponent<RectTransform>().transform.position = pos;
+                    damageObj.GetComponent<RectTransform>().position = pos;
                 }
                 else{
                     // A miss replaces the whole line built so far, including the target label.

@@ -44,12 +44,12 @@ public class special_detail : MonoBehaviour
         // The header is unchanged only when the target has no conditions.
         if(temp == "状態異常:\n")
         {
-            GameObject.Find("full_special").gameObject.GetComponent<Text>().text = ("状態異常特になし");
+            GameObject.Find("full_special").GetComponent<Text>().text = ("状態異常特になし");
         }
         else
         {
-            GameObject.Find("full_special").gameObject.GetComponent<Text>().text = ("状態異常:");
-            var master = GameObject.Find("full_cont").gameObject;
+            GameObject.Find("full_special").GetComponent<Text>().text = ("状態異常:");
+            var master = GameObject.Find("full_cont");
             for(int i = 0;i < specials.Count;i++)
             {
                 // The first row is placed 60 units below the parent's position, and each next
@@ -81,11 +81,11 @@ public class special_detail : MonoBehaviour
             // The current row is recolored every frame, so the previous one must be reset to black
             // before choice moves.
             dest_list[choice].GetComponent<Text>().color = red;
-            GameObject.Find("detail_special").gameObject.GetComponent<Text>().text = this_special(dest_list[choice].GetComponent<Text>().text);
+            GameObject.Find("detail_special").GetComponent<Text>().text = this_special(dest_list[choice].GetComponent<Text>().text);
        }
        else
        {
-            GameObject.Find("detail_special").gameObject.GetComponent<Text>().text = "";
+            GameObject.Find("detail_special").GetComponent<Text>().text = "";
        }
        // Closing destroys the rows and hands control back to the command window after a 0.3
        // cooldown.
@@ -97,7 +97,7 @@ public class special_detail : MonoBehaviour
             {
                 foreach(GameObject dest in dest_list)
                 {
-                    Destroy(dest.gameObject);
+                    Destroy(dest);
                 }
                 dest_list.Clear();
             }

@@ -230,7 +230,7 @@ public class turn_system : MonoBehaviour
                             i.GetComponent<mon_status>().own_status["体力"] = i.GetComponent<mon_status>().own_status["体力"] + 1;
 
                             //ダメージ表示を作り出す
-                            Vector3 ps = camera.WorldToScreenPoint(i.gameObject.transform.position);
+                            Vector3 ps = camera.WorldToScreenPoint(i.transform.position);
                             var ds = Instantiate(damage, ps, transform.rotation);
 
                             ds.GetComponent<RectTransform>().SetParent(canvas.transform);
@@ -238,10 +238,10 @@ public class turn_system : MonoBehaviour
                             ds.GetComponent<Text>().text = "1";
                             ds.GetComponent<Text>().color = new Color(78f/255f, 255f/255f, 0f);
 
-                            Vector3 dr = ds.GetComponent<RectTransform>().transform.position;
+                            Vector3 dr = ds.GetComponent<RectTransform>().position;
                             dr.x = dr.x + Random.Range(-20f, 20f);
                             dr.y = dr.y + Random.Range(-20f, 20f);
-                            ds.GetComponent<RectTransform>().transform.position = dr;
+                            ds.GetComponent<RectTransform>().position = dr;
                         }
                         log_Text.add_log("[自]特性「恵みの雨」の効果が発動。");
                     }
@@ -261,17 +261,17 @@ public class turn_system : MonoBehaviour
                             i.GetComponent<mon_status>().own_status["体力"] = i.GetComponent<mon_status>().own_status["体力"] - 1;
 
                             //ダメージ表示を作り出す
-                            Vector3 ps = camera.WorldToScreenPoint(i.gameObject.transform.position);
+                            Vector3 ps = camera.WorldToScreenPoint(i.transform.position);
                             var ds = Instantiate(damage, ps, transform.rotation);
 
                             ds.GetComponent<RectTransform>().SetParent(canvas.transform);
 
                             ds.GetComponent<Text>().text = "1";
 
-                            Vector3 dr = ds.GetComponent<RectTransform>().transform.position;
+                            Vector3 dr = ds.GetComponent<RectTransform>().position;
                             dr.x = dr.x + Random.Range(-20f, 20f);
                             dr.y = dr.y + Random.Range(-20f, 20f);
-                            ds.GetComponent<RectTransform>().transform.position = dr;
+                            ds.GetComponent<RectTransform>().position = dr;
 
                             // Damaged enemies are recorded with the my_monsters.Count offset to
                             // fit death_system's combined index. Indices reflect the team list at
@@ -328,7 +328,7 @@ public class turn_system : MonoBehaviour
                         log_Text.add_log("[自]特性「すでに亡き者」の効果が発動。\n" + "[自]鎧の騎士に" + 15 + "ダメージ");
 
                         //ダメージ表示を作り出す
-                        Vector3 ps = camera.WorldToScreenPoint(mine.gameObject.transform.position);
+                        Vector3 ps = camera.WorldToScreenPoint(mine.transform.position);
                         var ds = Instantiate(damage, ps, transform.rotation);
 
                         ds.GetComponent<RectTransform>().SetParent(canvas.transform);
@@ -336,10 +336,10 @@ public class turn_system : MonoBehaviour
                         ds.GetComponent<Text>().color = new Color(78f/255f, 255f/255f, 0f);
                         ds.GetComponent<Text>().text = "15";
 
-                        Vector3 dr = ds.GetComponent<RectTransform>().transform.position;
+                        Vector3 dr = ds.GetComponent<RectTransform>().position;
                         dr.x = dr.x + Random.Range(-20f, 20f);
                         dr.y = dr.y + Random.Range(-20f, 20f);
-                        ds.GetComponent<RectTransform>().transform.position = dr;
+                        ds.GetComponent<RectTransform>().position = dr;
 
                         // keep_point is this monster's own index in my_monsters, so a
                         // self-inflicted knockout can be resolved.
@@ -361,7 +361,7 @@ public class turn_system : MonoBehaviour
                             log_Text.add_log("[自]" + monster_data.mons[mine.GetComponent<mon_status>().mon_id] + "に魔霧の効果発動。");
 
                             //ダメージ表示を作り出す
-                            Vector3 ps = camera.WorldToScreenPoint(mine.gameObject.transform.position);
+                            Vector3 ps = camera.WorldToScreenPoint(mine.transform.position);
                             var ds = Instantiate(damage, ps, transform.rotation);
 
                             ds.GetComponent<RectTransform>().SetParent(canvas.transform);
@@ -369,10 +369,10 @@ public class turn_system : MonoBehaviour
                             ds.GetComponent<Text>().color = new Color(78f/255f, 255f/255f, 0f);
                             ds.GetComponent<Text>().text = "1";
 
-                            Vector3 dr = ds.GetComponent<RectTransform>().transform.position;
+                            Vector3 dr = ds.GetComponent<RectTransform>().position;
                             dr.x = dr.x + Random.Range(-20f, 20f);
                             dr.y = dr.y + Random.Range(-20f, 20f);
-                            ds.GetComponent<RectTransform>().transform.position = dr;
+                            ds.GetComponent<RectTransform>().position = dr;
 
                             need_check.Add(keep_point);
                         }
@@ -456,7 +456,7 @@ public class turn_system : MonoBehaviour
                             i.GetComponent<mon_status>().own_status["体力"] = i.GetComponent<mon_status>().own_status["体力"] + 1;
 
                             //ダメージ表示を作り出す
-                            Vector3 ps = camera.WorldToScreenPoint(i.gameObject.transform.position);
+                            Vector3 ps = camera.WorldToScreenPoint(i.transform.position);
                             var ds = Instantiate(damage, ps, transform.rotation);
 
                             ds.GetComponent<RectTransform>().SetParent(canvas.transform);
@@ -464,10 +464,10 @@ public class turn_system : MonoBehaviour
                             ds.GetComponent<Text>().text = "1";
                             ds.GetComponent<Text>().color = new Color(78f/255f, 255f/255f, 0f);
 
-                            Vector3 dr = ds.GetComponent<RectTransform>().transform.position;
+                            Vector3 dr = ds.GetComponent<RectTransform>().position;
                             dr.x = dr.x + Random.Range(-20f, 20f);
                             dr.y = dr.y + Random.Range(-20f, 20f);
-                            ds.GetComponent<RectTransform>().transform.position = dr;
+                            ds.GetComponent<RectTransform>().position = dr;
                         }
                         log_Text.add_log("[敵]特性「恵みの雨」の効果が発動。");
                     }
@@ -487,17 +487,17 @@ public class turn_system : MonoBehaviour
                             i.GetComponent<mon_status>().own_status["体力"] = i.GetComponent<mon_status>().own_status["体力"] - 1;
 
                             //ダメージ表示を作り出す
-                            Vector3 ps = camera.WorldToScreenPoint(i.gameObject.transform.position);
+                            Vector3 ps = camera.WorldToScreenPoint(i.transform.position);
                             var ds = Instantiate(damage, ps, transform.rotation);
 
                             ds.GetComponent<RectTransform>().SetParent(canvas.transform);
 
                             ds.GetComponent<Text>().text = "1";
 
-                            Vector3 dr = ds.GetComponent<RectTransform>().transform.position;
+                            Vector3 dr = ds.GetComponent<RectTransform>().position;
                             dr.x = dr.x + Random.Range(-20f, 20f);
                             dr.y = dr.y + Random.Range(-20f, 20f);
-                            ds.GetComponent<RectTransform>().transform.position = dr;
+                            ds.GetComponent<RectTransform>().position = dr;
 
                             // The player's monsters need no offset in the combined index.
                             need_check.Add(keep_num);
@@ -546,7 +546,7 @@ public class turn_system : MonoBehaviour
                         log_Text.add_log("[敵]特性「すでに亡き者」の効果が発動。\n" + "[敵]鎧の騎士に" + 15 + "ダメージ");
 
                         //ダメージ表示を作り出す
-                        Vector3 ps = camera.WorldToScreenPoint(enemy.gameObject.transform.position);
+                        Vector3 ps = camera.WorldToScreenPoint(enemy.transform.position);
                         var ds = Instantiate(damage, ps, transform.rotation);
 
                         ds.GetComponent<RectTransform>().SetParent(canvas.transform);
@@ -554,10 +554,10 @@ public class turn_system : MonoBehaviour
                         ds.GetComponent<Text>().color = new Color(78f/255f, 255f/255f, 0f);
                         ds.GetComponent<Text>().text = "15";
 
-                        Vector3 dr = ds.GetComponent<RectTransform>().transform.position;
+                        Vector3 dr = ds.GetComponent<RectTransform>().position;
                         dr.x += Random.Range(-20f, 20f);
                         dr.y += Random.Range(-20f, 20f);
-                        ds.GetComponent<RectTransform>().transform.position = dr;
+                        ds.GetComponent<RectTransform>().position = dr;
 
                         need_check.Add(keep_point + my_monsters.Count);
                     }
@@ -577,7 +577,7 @@ public class turn_system : MonoBehaviour
                             log_Text.add_log("[敵]" + monster_data.mons[enemy.GetComponent<mon_status>().mon_id] + "に魔霧の効果発動。");
 
                             //ダメージ表示を作り出す
-                            Vector3 ps = camera.WorldToScreenPoint(enemy.gameObject.transform.position);
+                            Vector3 ps = camera.WorldToScreenPoint(enemy.transform.position);
                             var ds = Instantiate(damage, ps, transform.rotation);
 
                             ds.GetComponent<RectTransform>().SetParent(canvas.transform);
@@ -585,10 +585,10 @@ public class turn_system : MonoBehaviour
                             ds.GetComponent<Text>().color = new Color(78f/255f, 255f/255f, 0f);
                             ds.GetComponent<Text>().text = "1";
 
-                            Vector3 dr = ds.GetComponent<RectTransform>().transform.position;
+                            Vector3 dr = ds.GetComponent<RectTransform>().position;
                             dr.x = dr.x + Random.Range(-20f, 20f);
                             dr.y = dr.y + Random.Range(-20f, 20f);
-                            ds.GetComponent<RectTransform>().transform.position = dr;
+                            ds.GetComponent<RectTransform>().position = dr;
 
                             need_check.Add(keep_point + my_monsters.Count);
                         }
@@ -1786,13 +1786,13 @@ public class turn_system : MonoBehaviour
                 Vector3 ps = camera.WorldToScreenPoint(your_monsters[tg].transform.position);
                 var ds = Instantiate(damage, ps, transform.rotation);
 
-                ds.GetComponent<RectTransform>().transform.parent = canvas.transform;
+                ds.GetComponent<RectTransform>().parent = canvas.transform;
                 ds.GetComponent<Text>().text = "" + Mathf.RoundToInt(recomm);
 
-                Vector3 dr = ds.GetComponent<RectTransform>().transform.position;
+                Vector3 dr = ds.GetComponent<RectTransform>().position;
                 dr.x = dr.x + Random.Range(-20f, 20f);
                 dr.y = dr.y + Random.Range(-20f, 20f);
-                ds.GetComponent<RectTransform>().transform.position = dr;
+                ds.GetComponent<RectTransform>().position = dr;
                 // The knockout check runs only on a hit, using the combined index.
                 death_system(tg + my_monsters.Count);
             }
@@ -1804,13 +1804,13 @@ public class turn_system : MonoBehaviour
                 Vector3 ps = camera.WorldToScreenPoint(your_monsters[tg].transform.position);
                 var ds = Instantiate(damage, ps, transform.rotation);
 
-                ds.GetComponent<RectTransform>().transform.parent = canvas.transform;
+                ds.GetComponent<RectTransform>().parent = canvas.transform;
                 ds.GetComponent<Text>().text = "0";
                 
-                Vector3 dr = ds.GetComponent<RectTransform>().transform.position;
+                Vector3 dr = ds.GetComponent<RectTransform>().position;
                 dr.x = dr.x + Random.Range(-20f, 20f);
                 dr.y = dr.y + Random.Range(-20f, 20f);
-                ds.GetComponent<RectTransform>().transform.position = dr;
+                ds.GetComponent<RectTransform>().position = dr;
             }
         }
         else
@@ -1858,10 +1858,10 @@ public class turn_system : MonoBehaviour
                 ds.GetComponent<RectTransform>().SetParent(canvas.transform);
                 ds.GetComponent<Text>().text = "" + Mathf.RoundToInt(recomm);
 
-                Vector3 dr = ds.GetComponent<RectTransform>().transform.position;
+                Vector3 dr = ds.GetComponent<RectTransform>().position;
                 dr.x = dr.x + Random.Range(-20f, 20f);
                 dr.y = dr.y + Random.Range(-20f, 20f);
-                ds.GetComponent<RectTransform>().transform.position = dr;
+                ds.GetComponent<RectTransform>().position = dr;
                 death_system(tg);
             }
             else
@@ -1875,10 +1875,10 @@ public class turn_system : MonoBehaviour
                 ds.GetComponent<RectTransform>().SetParent(canvas.transform);
                 ds.GetComponent<Text>().text = "0";
 
-                Vector3 dr = ds.GetComponent<RectTransform>().transform.position;
+                Vector3 dr = ds.GetComponent<RectTransform>().position;
                 dr.x = dr.x + Random.Range(-20f, 20f);
                 dr.y = dr.y + Random.Range(-20f, 20f);
-                ds.GetComponent<RectTransform>().transform.position = dr;
+                ds.GetComponent<RectTransform>().position = dr;
             }
         }
     }
