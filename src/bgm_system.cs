@@ -16,7 +16,7 @@ public class bgm_system : MonoBehaviour
     void Start()
     {
         audioSource = this.GetComponent<AudioSource>();
-        this.GetComponent<bgm_system>().bgm_sounding = true;
+        bgm_sounding = true;
     }
 
     // Update is called once per frame

@@ -13,9 +13,9 @@ public class monster : MonoBehaviour
     /// my_mon_status is indexed by owned-monster slot, the same index used by my_mon_skillnums and
     /// mon_PU_count.
     /// </summary>
-    public List<System.Collections.Generic.Dictionary<string, int>> my_mon_status = new List<System.Collections.Generic.Dictionary<string, int>>();
-    public List<System.Collections.Generic.Dictionary<string, int>> mon_status = new List<System.Collections.Generic.Dictionary<string, int>>();
-    public List<System.Collections.Generic.Dictionary<string, int>> mon_attribute_status = new List<System.Collections.Generic.Dictionary<string, int>>();
+    public List<Dictionary<string, int>> my_mon_status = new List<Dictionary<string, int>>();
+    public List<Dictionary<string, int>> mon_status = new List<Dictionary<string, int>>();
+    public List<Dictionary<string, int>> mon_attribute_status = new List<Dictionary<string, int>>();
     public List<List<string>> mon_skillnums = new List<List<string>>();
     public List<List<string>> my_mon_skillnums = new List<List<string>>();
     public List<List<string>> mon_special = new List<List<string>>();

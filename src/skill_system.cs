@@ -216,7 +216,7 @@ public class skill_system : MonoBehaviour
                 // A status is only added if the roll (0–99) is below persents and the target does
                 // not already have that status, so each status type appears at most once.
                 // own_condition and own_condi_count grow together and must stay the same length.
-                if(UnityEngine.Random.Range(0,100)<(int)conditions[co]["persents"]&& target_status.own_condition.IndexOf((string)conditions[co]["type"])<0){
+                if(Random.Range(0,100)<(int)conditions[co]["persents"]&& target_status.own_condition.IndexOf((string)conditions[co]["type"])<0){
                     target_status.own_condition.Add((string)conditions[co]["type"]);
                     target_status.own_condi_count.Add((int)conditions[co]["time"]);
                     // The screen position and the number of statuses held are taken now and
