@@ -445,7 +445,6 @@ public class turn_system : MonoBehaviour
                                 }
                             }
                             enemy.GetComponent<mon_status>().value = keep_wood;
-                            enemy.GetComponent<mon_status>().value = keep_wood;
                         }
                     }
                     //特性「恵みの雨」が含まれていたら
