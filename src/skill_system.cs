@@ -698,26 +698,26 @@ public class skill_system : MonoBehaviour
                 foreach(float choices in choicing_datas){
                     all += choices;
                 }
-                float getRange = 0;
-                int keepRange = 0;
+                float draw = 0;
+                int chosen = 0;
                 // If every ally is at full health, or there are no allies, the total is 0 and the
                 // choice falls back to slot 0.
                 bool picked = choicing_datas.Count == 0 || all <= 0;
                 while(!picked){
                     // This is a weighted draw. The roll is walked down the weights until it falls
                     // inside one of them.
-                    getRange = Random.Range(0,all);
+                    draw = Random.Range(0,all);
                     for(int num=0;num < choicing_datas.Count;num++){
-                        if(getRange < choicing_datas[num]){
-                            keepRange = num;
+                        if(draw < choicing_datas[num]){
+                            chosen = num;
                             picked = true;
                             break;
                         }
-                        getRange -= choicing_datas[num];
+                        draw -= choicing_datas[num];
                     }
                 }
                 // The chosen local slot is turned into a combined enemy index.
-                Mtarget = keepRange + monster_data.my_mons.Count;
+                Mtarget = chosen + monster_data.my_mons.Count;
                 choicing = "";
                 if(Smode == "skill")log_Text.add_log("[敵]"+monster_data.mons[mons_num(turnSystem.keep_now_speed)] + "の"+ SKname[skill_number]+"!");
                 if(Smode == "item") log_Text.add_log("[敵]"+monster_data.mons[mons_num(turnSystem.keep_now_speed)] + "が"+ SKname[skill_number]+"を使った。");
@@ -766,21 +766,21 @@ public class skill_system : MonoBehaviour
                 foreach(float choices in choicing_datas){
                     all += choices;
                 }
-                float getRange = 0f;
-                int keepRange = 0;
+                float draw = 0f;
+                int chosen = 0;
                 bool picked = choicing_datas.Count == 0;
                 while(!picked){
-                    getRange = Random.Range(0f,all);
+                    draw = Random.Range(0f,all);
                     for(int num=0;num < choicing_datas.Count;num++){
-                        if(getRange < choicing_datas[num]){
-                            keepRange = num;
+                        if(draw < choicing_datas[num]){
+                            chosen = num;
                             picked = true;
                             break;
                         }
-                        getRange -= choicing_datas[num];
+                        draw -= choicing_datas[num];
                     }
                 }
-                Mtarget = keepRange;
+                Mtarget = chosen;
                 choicing = "";
                 if(Smode == "skill")log_Text.add_log("[敵]"+monster_data.mons[mons_num(turnSystem.keep_now_speed)] + "の"+ SKname[skill_number]+"!");
                 if(Smode == "item") log_Text.add_log("[敵]"+monster_data.mons[mons_num(turnSystem.keep_now_speed)] + "が"+ SKname[skill_number]+"を使った。");
