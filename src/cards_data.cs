@@ -114,10 +114,10 @@ public class cards_data : MonoBehaviour
                     {
                         // A card already held gets its count raised; a new id is appended with
                         // count 1.
-                        int in_dex = monster_data.mycards.IndexOf(count3);
-                        if (in_dex >= 0)
+                        int slot = monster_data.mycards.IndexOf(count3);
+                        if (slot >= 0)
                         {
-                            monster_data.mycards_count[in_dex] = monster_data.mycards_count[in_dex] + 1;
+                            monster_data.mycards_count[slot] = monster_data.mycards_count[slot] + 1;
                         }
                         else
                         {
@@ -128,10 +128,10 @@ public class cards_data : MonoBehaviour
                 }
                 else if (rarity_num >= sum_up_rarity[count3 - 1] && rarity_num < sum_up_rarity[count3])
                 {
-                    int in_dex = monster_data.mycards.IndexOf(count3);
-                    if (in_dex >= 0)
+                    int slot = monster_data.mycards.IndexOf(count3);
+                    if (slot >= 0)
                     {
-                        monster_data.mycards_count[in_dex] = monster_data.mycards_count[in_dex] + 1;
+                        monster_data.mycards_count[slot] = monster_data.mycards_count[slot] + 1;
                     }
                     else
                     {

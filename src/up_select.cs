@@ -80,11 +80,11 @@ public class up_select : MonoBehaviour
             // materials is a flat list of name, amount pairs, hence the step of 2.
             for(int j=0;j<((List<string>)(monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[number][i])]["materials"])).Count;j+=2)
             {
-                int so_much=int.Parse(((List<string>)(monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[number][i])]["materials"]))[j+1]);
+                int amount=int.Parse(((List<string>)(monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[number][i])]["materials"]))[j+1]);
                 // With variation "+", each material needs an extra "value", e.g. base 2 and value
                 // 1 need 3.
                 if((string)(((Hashtable)(monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[number][i])]["other"]))["variation"])=="+"){
-					so_much+=(int)(((Hashtable)(monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[number][i])]["other"]))["value"]);
+					amount+=(int)(((Hashtable)(monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[number][i])]["other"]))["value"]);
 				}
                 // Card name maps to a cards_data index, then to a slot in mycards and its held
                 // count; a card not held at all is short too.
@@ -94,33 +94,33 @@ public class up_select : MonoBehaviour
                         monster_data.mycards.IndexOf(
                             cards_Data.name.IndexOf(((List<string>)(monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[number][i])]["materials"]))[j])
                         )
-                    ]<so_much
+                    ]<amount
                 )
                 {
                     material_short=true;
                 }
             }
             if(material_short==false){
-                var pow_to_go=Instantiate(pow_text,show_content.transform);
-                Vector3 pow_tow=pow_to_go.GetComponent<RectTransform>().position;
-                pow_tow.y-=y;
-                pow_to_go.GetComponent<RectTransform>().position=pow_tow;
-                up_recipes.Add(pow_to_go);
-                string sets="材料:";
+                var row=Instantiate(pow_text,show_content.transform);
+                Vector3 row_pos=row.GetComponent<RectTransform>().position;
+                row_pos.y-=y;
+                row.GetComponent<RectTransform>().position=row_pos;
+                up_recipes.Add(row);
+                string row_text="材料:";
                 for(int j=0;j<((List<string>)(monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[number][i])]["materials"])).Count;j+=2)
                 {
-                    int so_much=int.Parse(((List<string>)(monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[number][i])]["materials"]))[j+1]);
+                    int amount=int.Parse(((List<string>)(monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[number][i])]["materials"]))[j+1]);
 					if((string)(((Hashtable)(monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[number][i])]["other"]))["variation"])=="+"){
-						so_much+=(int)(((Hashtable)(monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[number][i])]["other"]))["value"]);
+						amount+=(int)(((Hashtable)(monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[number][i])]["other"]))["value"]);
 					}
-					sets+=((List<string>)(monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[number][i])]["materials"]))[j]+"(";
+					row_text+=((List<string>)(monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[number][i])]["materials"]))[j]+"(";
 					// Shows each material as name(needed/held).
-					sets+=string.Format("{0}/{1})",so_much,monster_data.mycards_count[monster_data.mycards.IndexOf(cards_Data.name.IndexOf(((List<string>)(monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[number][i])]["materials"]))[j]))]);
+					row_text+=string.Format("{0}/{1})",amount,monster_data.mycards_count[monster_data.mycards.IndexOf(cards_Data.name.IndexOf(((List<string>)(monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[number][i])]["materials"]))[j]))]);
                 }
-                sets+=string.Format(" => {0} (回数:{1}/{2})",monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[number][i])]["text"],monster_data.mon_PU_count[number][i],((Hashtable)(monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[number][i])]["other"]))["max"]);
-                pow_to_go.GetComponentInChildren<Text>(true).text=sets;
-                pow_to_go.GetComponent<up_send>().number=number;
-                pow_to_go.GetComponent<up_send>().key=monster_data.mon_powerup[number][i];
+                row_text+=string.Format(" => {0} (回数:{1}/{2})",monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[number][i])]["text"],monster_data.mon_PU_count[number][i],((Hashtable)(monster_data.powerup_status[monster_data.powerups.IndexOf(monster_data.mon_powerup[number][i])]["other"]))["max"]);
+                row.GetComponentInChildren<Text>(true).text=row_text;
+                row.GetComponent<up_send>().number=number;
+                row.GetComponent<up_send>().key=monster_data.mon_powerup[number][i];
                 // Each shown row sits 20 units below the previous one.
                 y+=20f;
             }
