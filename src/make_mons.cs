@@ -12,7 +12,7 @@ public class make_mons : MonoBehaviour
 
     public GameObject main_datas;
     public GameObject recipe_board;
-    bool keepbool = false;
+    bool open_played = false;
 
     public AudioClip open;
     public AudioClip close;
@@ -52,16 +52,16 @@ public class make_mons : MonoBehaviour
             }
         }
 
-        // keepbool alternates the sound independently of the board state, so a mismatch between
+        // open_played alternates the sound independently of the board state, so a mismatch between
         // them can make open and close play the wrong clip.
-        if(keepbool){
+        if(open_played){
             audioSource.clip = close;
             audioSource.volume = 0.2f;
-            keepbool = false;
+            open_played = false;
         }else{
             audioSource.clip = open;
             audioSource.volume = 0.08f;
-            keepbool = true;
+            open_played = true;
         }
 
         audioSource.Play();
