@@ -51,7 +51,7 @@ public class tutorialer : MonoBehaviour
 	}
 	public void point_X(){
 		// Saves the current position so reset_posi can restore it.
-		keep_9th=new Vector3(command_obj.transform.position.x,command_obj.transform.position.y,command_obj.transform.position.z);
+		keep_9th=command_obj.transform.position;
 		Vector3 posi=command_obj.GetComponent<RectTransform>().position;
 		posi.y=Screen.height/2f-this.GetComponent<RectTransform>().sizeDelta.y/2*1.2f;
 		command_obj.transform.position=posi;
